@@ -604,6 +604,26 @@ namespace AnalogClockControl
             }
         }
 
+        private void AnalogClock_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            GetTagIndex = this.Tag.ToString();
+            if (e.Button == System.Windows.Forms.MouseButtons.Left)
+                mouse_offset = new Point(-e.X, -e.Y);
+        }
+
+        private void pictureBox1_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            GetTagIndex = this.Tag.ToString();
+            if (e.Button == System.Windows.Forms.MouseButtons.Left)
+                mouse_offset = new Point(-e.X, -e.Y);
+        }
+
+        private void lblName_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            dragPoint = new Point(e.X, e.Y);
+            isLabelSelected = true;
+        }
+
         private void AnalogClock_MouseWheel(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             GetTagIndex = this.Tag.ToString();

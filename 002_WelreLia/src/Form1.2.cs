@@ -7,8 +7,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.IO;
 
-using LicenseDNA;
-using WindowsApplication4;
+using AnalogClockControl;
 using System.Security.Principal;
 using Microsoft.Win32;
 namespace WelreLia
@@ -50,6 +49,8 @@ namespace WelreLia
                 if (File.Exists(Application.StartupPath + @"\Default2.ini"))
                     File.Delete(Application.StartupPath + @"\Default2.ini");
 				add();
+				// The next start reads the clocks back from Default2.ini through add1.
+				saveValues();
 				this.cbClocks.Items.Add("New Clock");
 				tkRegValue = (string)subkeyTK.GetValue("TKRef");
 				// The value read on the previous line is overwritten straight away; only writing
@@ -67,6 +68,8 @@ namespace WelreLia
 			// Both paths leave at least one entry in cbClocks before this line runs; an empty list
 			// would make index 0 throw.
 			this.cbClocks.SelectedIndex =0;
+			// The editor panel shows the node that loading left selected.
+			treeView1_AfterSelect(this.treeView1, new TreeViewEventArgs(this.treeView1.SelectedNode));
 
 			this.btnRemove.Enabled = false;
 			this.btnMoveDown.Enabled = false;
@@ -76,6 +79,7 @@ namespace WelreLia
 			// These handlers are attached after the default selections and the first tree
 			// selection are made, so setting up the form does not raise them.
 			this.treeView1.AfterSelect +=  new System.Windows.Forms.TreeViewEventHandler(this.treeView1_AfterSelect);
+			this.treeView1.BeforeSelect += new System.Windows.Forms.TreeViewCancelEventHandler(this.treeView1_BeforeSelect);
 			ctrlAlarmDesc.rbtnOneTime.CheckedChanged += new System.EventHandler(this.rbtnOneTime_CheckedChanged); 
 			ctrlAlarmDesc.rbtnDaily.CheckedChanged += new System.EventHandler(this.rbtnDaily_CheckedChanged); 
 			ctrlAlarmDesc.rbtnWeekly.CheckedChanged += new System.EventHandler(this.rbtnWeekly_CheckedChanged); 

@@ -3,7 +3,6 @@ using System.Data;
 using System.Drawing; 
 using System.Windows.Forms; 
 using System.Net; 
-using LicenseDNA;
 using System.Web.Services;
 using System.Web;
 using System.Security.Principal;

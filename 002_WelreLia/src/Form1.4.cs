@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing.Drawing2D;
 using System.Globalization;
 
-using LicenseDNA;
 using System.Web.Services;
 using System.Security.Cryptography;
 

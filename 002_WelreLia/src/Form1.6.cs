@@ -8,7 +8,6 @@ using System.Net.Mail;
 using System.Web.Mail;
 using System.Management;
 using System.Drawing.Printing;
-using LicenseDNA;
 using System.Runtime.CompilerServices;
 using System.Runtime.Versioning;
 using System.Security;
@@ -18,7 +17,7 @@ namespace WelreLia
 	public partial class Form1 : Form
 	{
 		/// <summary>
-		/// Appends every entry in order to frm3.lstMessage1 without clearing it first, so calling
+		/// Appends every entry in order to frm3.lstMessage without clearing it first, so calling
 		/// this twice lists each reminder twice.
 		/// </summary>
 		private void FillRemainderCollection1(ArrayList tempCollection)
@@ -30,7 +29,7 @@ namespace WelreLia
 				string[] TempStr = (string[])tempCollection[intTempRec];
 				// The first field becomes the item text, the rest become subitems.
 				ListViewItem lstTempItem = new ListViewItem(TempStr);
-				this.frm3.lstMessage1.Items.Add(lstTempItem);
+				this.frm3.lstMessage.Items.Add(lstTempItem);
 			}
 		}
     }

@@ -12,6 +12,7 @@ using System.Security.Cryptography;
 using System.Windows.Forms.VisualStyles;
 using System.Security.Permissions;
 using System.Drawing.Drawing2D;
+using AnalogClockControl;
 
 namespace WelreLia
 {
@@ -82,7 +83,7 @@ namespace WelreLia
         {
             // GetTag holds the uid of the clock form that raised the event and must parse as an
             // int.
-            int j = int.Parse(MyClock.MyClockForm.GetTag);
+            int j = int.Parse(AnalogClock.GetTag);
             for (int i = 0; i <= this.treeView1.Nodes.Count - 1; i++)
             {
               String n;
@@ -104,32 +105,32 @@ namespace WelreLia
                     {
                         // "Prior" is Page Up. Growth stops once the label is 62 pixels tall or
                         // more.
-                        if (e.KeyCode.ToString() == "Prior" && ((MyClock.MyClockForm)currentClockCol[i]).label1.Height < 62)
+                        if (e.KeyCode.ToString() == "Prior" && ((AnalogClock)currentClockCol[i]).label1.Height < 62)
                         {
                             // For example, a stored size of 12 becomes 15.
                             def_size = def_size + 3.0f;
                             if (n2.GetSkin() == "Standard System Clock")
-                                ((MyClock.MyClockForm)currentClockCol[i]).label1.Font = new Font("Tahoma", def_size, FontStyle.Regular);
+                                ((AnalogClock)currentClockCol[i]).label1.Font = new Font("Tahoma", def_size, FontStyle.Regular);
                             if (n2.GetSkin() == "Bamboo")
-                                ((MyClock.MyClockForm)currentClockCol[i]).label1.Font = new Font("Sylfaen", def_size, FontStyle.Italic);
+                                ((AnalogClock)currentClockCol[i]).label1.Font = new Font("Sylfaen", def_size, FontStyle.Italic);
                             if (n2.GetSkin() == "Honey")
-                                ((MyClock.MyClockForm)currentClockCol[i]).label1.Font = new Font("Microsoft Sans Serif", def_size, FontStyle.Italic);
+                                ((AnalogClock)currentClockCol[i]).label1.Font = new Font("Microsoft Sans Serif", def_size, FontStyle.Italic);
                             if (n2.GetSkin() == "Digital")
                             {
-                                ((MyClock.MyClockForm)currentClockCol[i]).label1.BorderStyle = BorderStyle.FixedSingle;
-                                ((MyClock.MyClockForm)currentClockCol[i]).label1.Font = new Font("Digital Readout ExpUpright", def_size, FontStyle.Bold);
+                                ((AnalogClock)currentClockCol[i]).label1.BorderStyle = BorderStyle.FixedSingle;
+                                ((AnalogClock)currentClockCol[i]).label1.Font = new Font("Digital Readout ExpUpright", def_size, FontStyle.Bold);
                             }
 
                             if (n2.GetSkin() == "Plain")
-                                ((MyClock.MyClockForm)currentClockCol[i]).label1.Font = new Font("Arial", def_size, FontStyle.Regular);
+                                ((AnalogClock)currentClockCol[i]).label1.Font = new Font("Arial", def_size, FontStyle.Regular);
 
                             // desk_size stores the label height and desk_size1 its width, taken
                             // after the new font has resized the label.
-                            n2.SetSizeX(((MyClock.MyClockForm)currentClockCol[i]).label1.Height);
-                            n2.SetSizeY(((MyClock.MyClockForm)currentClockCol[i]).label1.Width);
+                            n2.SetSizeX(((AnalogClock)currentClockCol[i]).label1.Height);
+                            n2.SetSizeY(((AnalogClock)currentClockCol[i]).label1.Width);
                             // If the skin matches none of the names above, the font is unchanged
                             // and its old size is written back.
-                            n2.SetFont(((MyClock.MyClockForm)currentClockCol[i]).label1.Font.Size.ToString());
+                            n2.SetFont(((AnalogClock)currentClockCol[i]).label1.Font.Size.ToString());
                             ini2.IniWriteValue(n, "desk_size", n2.GetSizeX().ToString());
                             ini2.IniWriteValue(n, "desk_size1", n2.GetSizeY().ToString());
                             ini2.IniWriteValue(n, "fontsize", n2.GetFont().ToString());
@@ -137,27 +138,27 @@ namespace WelreLia
                         }
                         // "Next" is Page Down. Shrinking stops once the label is 20 pixels tall or
                         // less.
-                        if (e.KeyCode.ToString() == "Next" && ((MyClock.MyClockForm)currentClockCol[i]).label1.Height > 20)
+                        if (e.KeyCode.ToString() == "Next" && ((AnalogClock)currentClockCol[i]).label1.Height > 20)
                         {
                             def_size = def_size - 3.0f;
                             if (n2.GetSkin() == "Standard System Clock")
-                                ((MyClock.MyClockForm)currentClockCol[i]).label1.Font = new Font("Tahoma", def_size, FontStyle.Regular);
+                                ((AnalogClock)currentClockCol[i]).label1.Font = new Font("Tahoma", def_size, FontStyle.Regular);
                             if (n2.GetSkin() == "Bamboo")
-                                ((MyClock.MyClockForm)currentClockCol[i]).label1.Font = new Font("Sylfaen", def_size, FontStyle.Italic);
+                                ((AnalogClock)currentClockCol[i]).label1.Font = new Font("Sylfaen", def_size, FontStyle.Italic);
                             if (n2.GetSkin() == "Honey")
-                                ((MyClock.MyClockForm)currentClockCol[i]).label1.Font = new Font("Microsoft Sans Serif", def_size, FontStyle.Italic);
+                                ((AnalogClock)currentClockCol[i]).label1.Font = new Font("Microsoft Sans Serif", def_size, FontStyle.Italic);
                             if (n2.GetSkin() == "Digital")
                             {
-                                ((MyClock.MyClockForm)currentClockCol[i]).label1.BorderStyle = BorderStyle.FixedSingle;
-                                ((MyClock.MyClockForm)currentClockCol[i]).label1.Font = new Font("Digital Readout ExpUpright", def_size, FontStyle.Bold);
+                                ((AnalogClock)currentClockCol[i]).label1.BorderStyle = BorderStyle.FixedSingle;
+                                ((AnalogClock)currentClockCol[i]).label1.Font = new Font("Digital Readout ExpUpright", def_size, FontStyle.Bold);
                             }
 
                             if (n2.GetSkin() == "Plain")
-                                ((MyClock.MyClockForm)currentClockCol[i]).label1.Font = new Font("Arial", def_size, FontStyle.Regular);
+                                ((AnalogClock)currentClockCol[i]).label1.Font = new Font("Arial", def_size, FontStyle.Regular);
 
-                            n2.SetSizeX(((MyClock.MyClockForm)currentClockCol[i]).label1.Height);
-                            n2.SetSizeY(((MyClock.MyClockForm)currentClockCol[i]).label1.Width);
-                            n2.SetFont(((MyClock.MyClockForm)currentClockCol[i]).label1.Font.Size.ToString());
+                            n2.SetSizeX(((AnalogClock)currentClockCol[i]).label1.Height);
+                            n2.SetSizeY(((AnalogClock)currentClockCol[i]).label1.Width);
+                            n2.SetFont(((AnalogClock)currentClockCol[i]).label1.Font.Size.ToString());
                             ini2.IniWriteValue(n, "desk_size", n2.GetSizeX().ToString());
                             ini2.IniWriteValue(n, "desk_size1", n2.GetSizeY().ToString());
                             ini2.IniWriteValue(n, "fontsize", n2.GetFont().ToString());
@@ -171,7 +172,7 @@ namespace WelreLia
         private void label1_MouseHover(object sender, EventArgs e)
         {
             int uidx = 0;
-            int j = int.Parse(MyClock.MyClockForm.GetTag);
+            int j = int.Parse(AnalogClock.GetTag);
             // The counts are compared first so that indexing currentClockCol by tree position
             // stays in range.
             if (currentClockCol.Count == frmDefInstance.treeView1.Nodes.Count)
@@ -186,7 +187,7 @@ namespace WelreLia
                         String n = System.Net.Dns.GetHostName().ToString() + ":" + "clock";
                         uidx = i + 1;
                         n = n + uidx.ToString();
-                        ((MyClock.MyClockForm)currentClockCol[i]).toolTip1.SetToolTip(((MyClock.MyClockForm)currentClockCol[i]).label1, frmDefInstance.ini2.IniReadValue(n, "prefix") + "(" + frmDefInstance.ini2.IniReadValue(n, "zone") + ")");
+                        ((AnalogClock)currentClockCol[i]).toolTip1.SetToolTip(((AnalogClock)currentClockCol[i]).label1, frmDefInstance.ini2.IniReadValue(n, "prefix") + "(" + frmDefInstance.ini2.IniReadValue(n, "zone") + ")");
                     }
                 }
             }
@@ -198,7 +199,7 @@ namespace WelreLia
             // Other values are saved before this clock's new location is written, so the location
             // written here is the last value stored.
             saveValues();
-            int j = int.Parse(MyClock.MyClockForm.GetTag);
+            int j = int.Parse(AnalogClock.GetTag);
 
             for (int i = 0; i <= this.treeView1.Nodes.Count - 1; i++)
             {
@@ -208,8 +209,8 @@ namespace WelreLia
                     String n = System.Net.Dns.GetHostName().ToString() + ":" + "clock";
                     uidx = i + 1;
                     n = n + uidx.ToString();
-                    n2.SetLocX(((MyClock.MyClockForm)currentClockCol[i]).Location.X);
-                    n2.SetLocY(((MyClock.MyClockForm)currentClockCol[i]).Location.Y);
+                    n2.SetLocX(((AnalogClock)currentClockCol[i]).Location.X);
+                    n2.SetLocY(((AnalogClock)currentClockCol[i]).Location.Y);
                     ini2.IniWriteValue(n, "location_x", n2.GetLocX().ToString());
                     ini2.IniWriteValue(n, "location_y", n2.GetLocY().ToString());
                 }
