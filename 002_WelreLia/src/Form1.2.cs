@@ -86,6 +86,8 @@ namespace WelreLia
 			ctrlAlarmDesc.rbtnMonthly.CheckedChanged += new System.EventHandler(this.rbtnMonthly_CheckedChanged); 
 			ctrlAlarmDesc.rbtnYearly.CheckedChanged += new System.EventHandler(this.rbtnYearly_CheckedChanged); 
 
+			showClocks();
+
 		}
 		/// <summary>
 		/// Builds one clock from the ini defaults: a clock node tagged with NewClock, holding an

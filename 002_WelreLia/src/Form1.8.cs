@@ -224,6 +224,7 @@ namespace WelreLia
 		private void btnApply_Click(object sender, System.EventArgs e)
 		{
 			saveValues();
+			showClocks();
 			btnApply.Enabled = false;
 		}
 
