@@ -287,6 +287,7 @@ namespace WelreLia
         private void tmrTimeUpdate_Tick(object sender, EventArgs e)
         {
             ShowTranslatedTime();
+            checkAlarms(DateTime.UtcNow);
         }
     }
 }
