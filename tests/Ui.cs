@@ -91,7 +91,8 @@ public static class Ui
             if (dialog == null)
                 return;
             timer.Stop();
-            seen = string.Join(" ", new[] { dialog.Text }.Concat(dialog.Controls.Cast<Control>().Select(c => c.Text)));
+            seen = string.Join(" ", new[] { dialog.Text }.Concat(dialog.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+                .Where(field => field.FieldType == typeof(string)).Select(field => (string)field.GetValue(dialog))));
             dialog.DialogResult = result;
         };
         timer.Start();

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using AnalogClockControl;
 
@@ -130,7 +131,8 @@ namespace WelreLia
 
 		/// <summary>
 		/// Copies the editor's values into the object of the node it shows (a clock, an alarm or a
-		/// background); the other nodes have no editor.
+		/// background); the other nodes have no editor. Dates are taken from the pickers' values,
+		/// in the "dd MMM yyyy" layout add1 parses.
 		/// </summary>
 		private void storeEditor(TreeNode node)
 		{
@@ -157,15 +159,15 @@ namespace WelreLia
 				al.SetOneTimeTimeHr(ctrlOneTime.cbOnetimeTimeHr.Text);
 				al.SetOneTimeTimeMin(ctrlOneTime.cbOnetimeTimeMin.Text);
 				al.SetOneTimeTimeAP(ctrlOneTime.cbOnetimeTimeAP.Text);
-				al.SetOneTimeDate(ctrlOneTime.dtpOneTime.Text);
+				al.SetOneTimeDate(ctrlOneTime.dtpOneTime.Value.ToString("dd MMM yyyy", CultureInfo.InvariantCulture));
 				al.SetDailyTimeHr(ctrlDaily.cbDailyTimeHr.Text);
 				al.SetDailyTimeMin(ctrlDaily.cbDailyTimeMin.Text);
 				al.SetDailyTimeAP(ctrlDaily.cbDailyTimeAP.Text);
-				al.SetDailyDate(ctrlDaily.dtpDaily.Text);
+				al.SetDailyDate(ctrlDaily.dtpDaily.Value.ToString("dd MMM yyyy", CultureInfo.InvariantCulture));
 				al.SetWeeklyTimeHr(ctrlWeekly.cbWeeklyTimeHr.Text);
 				al.SetWeeklyTimeMin(ctrlWeekly.cbWeeklyTimeMin.Text);
 				al.SetWeeklyTimeAP(ctrlWeekly.cbWeeklyTimeAP.Text);
-				al.SetWeeklyDate(ctrlWeekly.dtpWeekly.Text);
+				al.SetWeeklyDate(ctrlWeekly.dtpWeekly.Value.ToString("dd MMM yyyy", CultureInfo.InvariantCulture));
 				al.SetMonday(ctrlWeekly.chkWeeklyMonday.Checked);
 				al.SetTuesday(ctrlWeekly.chkWeeklyTuesday.Checked);
 				al.SetWednesday(ctrlWeekly.chkWeeklyWednesday.Checked);
@@ -176,11 +178,11 @@ namespace WelreLia
 				al.SetMonthlyTimeHr(ctrlMonthly.cbMonthlyTimeHr.Text);
 				al.SetMonthlyTimeMin(ctrlMonthly.cbMonthlyTimeMin.Text);
 				al.SetMonthlyTimeAP(ctrlMonthly.cbMonthlyTimeAP.Text);
-				al.SetMonthlyDate(ctrlMonthly.dtpMonthlyDate.Text);
+				al.SetMonthlyDate(ctrlMonthly.dtpMonthlyDate.Value.ToString("dd MMM yyyy", CultureInfo.InvariantCulture));
 				al.SetYearlyTimeHr(ctrlYearly.cbYearlyTimeHr.Text);
 				al.SetYearlyTimeMin(ctrlYearly.cbYearlyTimeMin.Text);
 				al.SetYearlyTimeAP(ctrlYearly.cbYearlyTimeAP.Text);
-				al.SetYearlyDate(ctrlYearly.dtpYearlyDate.Text);
+				al.SetYearlyDate(ctrlYearly.dtpYearlyDate.Value.ToString("dd MMM yyyy", CultureInfo.InvariantCulture));
 				al.SetYearlyDay(ctrlYearly.dtpYearlyDate.Value.ToString("dd"));
 				al.SetYearlyMonth(ctrlYearly.dtpYearlyDate.Value.ToString("MMMM"));
 				al.SetReminder(ctrlAlarmDesc.chkReminder.Checked);
