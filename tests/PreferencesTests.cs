@@ -101,10 +101,12 @@ public class PreferencesTests
 
             Select(f, BackgroundsOf(f, 0));
             f.btnAdd.PerformClick();
-            Select(f, BackgroundsOf(f, 0).Nodes[0]);
+            Select(f, BackgroundsOf(f, 0).Nodes[1]);
             f.btnAdd.PerformClick();
             Assert.Equal(4, BackgroundsOf(f, 0).Nodes.Count);
             Assert.IsType<Background>(BackgroundsOf(f, 0).Nodes[3].Tag);
+            Select(f, BackgroundsOf(f, 0).Nodes[0]);
+            Assert.Equal("05", ((Background)BackgroundsOf(f, 0).Nodes[1].Tag).GetStartTimeHr());
 
             Select(f, Clock(f, 0));
             f.btnAdd.PerformClick();

@@ -209,6 +209,8 @@ namespace WelreLia
 				parentNode.Nodes[index2].Tag = background;
 				newbackground.Checked=true;
 
+				// The editor below shows the new background, so the new node is the selected one.
+				treeView1.SelectedNode = newbackground;
 				treeView1.Select();
 				ctrlBackgroundTooltip.cbStartTimeHr.Text = background.GetStartTimeHr();
 				ctrlBackgroundTooltip.cbStartTimeMin.Text = background.GetStartTimeMin();
