@@ -54,26 +54,21 @@ namespace WelreLia
 		/// </summary>
 		private bool alarmDue(Alarm al, DateTime time)
 		{
-			string hm = time.ToString("hh") + ":" + time.ToString("mm") + " " + time.ToString("tt");
+			if (time.ToString("hh") + ":" + time.ToString("mm") + " " + time.ToString("tt") != alarmTime(al))
+				return false;
 			switch (al.m_alaramSetting)
 			{
 				case AlaramSetting.OneTime:
-					return hm == al.GetOneTimeTimeHr() + ":" + al.GetOneTimeTimeMin() + " " + al.GetOneTimeTimeAP()
-						&& time.Date == DateTime.ParseExact(al.GetOneTimeDate(), "dd MMM yyyy", CultureInfo.InvariantCulture);
-				case AlaramSetting.Daily:
-					return hm == al.GetDailyTimeHr() + ":" + al.GetDailyTimeMin() + " " + al.GetDailyTimeAP();
+					return time.Date == DateTime.ParseExact(al.GetOneTimeDate(), "dd MMM yyyy", CultureInfo.InvariantCulture);
 				case AlaramSetting.Weekly:
 					bool[] days = {al.GetSunday(), al.GetMonday(), al.GetTuesday(), al.GetWednesday(), al.GetThursday(), al.GetFriday(), al.GetSaturday()};
-					return hm == al.GetWeeklyTimeHr() + ":" + al.GetWeeklyTimeMin() + " " + al.GetWeeklyTimeAP()
-						&& days[(int)time.DayOfWeek];
+					return days[(int)time.DayOfWeek];
 				case AlaramSetting.Monthly:
-					return hm == al.GetMonthlyTimeHr() + ":" + al.GetMonthlyTimeMin() + " " + al.GetMonthlyTimeAP()
-						&& time.Day == DateTime.ParseExact(al.GetMonthlyDate(), "dd MMM yyyy", CultureInfo.InvariantCulture).Day;
+					return time.Day == DateTime.ParseExact(al.GetMonthlyDate(), "dd MMM yyyy", CultureInfo.InvariantCulture).Day;
 				case AlaramSetting.Yearly:
-					return hm == al.GetYearlyTimeHr() + ":" + al.GetYearlyTimeMin() + " " + al.GetYearlyTimeAP()
-						&& time.ToString("dd") == al.GetYearlyDay() && time.ToString("MMMM") == al.GetYearlyMonth();
+					return time.ToString("dd") == al.GetYearlyDay() && time.ToString("MMMM") == al.GetYearlyMonth();
 			}
-			return false;
+			return true;
 		}
 
 		/// <summary>

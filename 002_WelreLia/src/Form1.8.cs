@@ -55,27 +55,19 @@ namespace WelreLia
 					TreeNode alarmNode = clk.Nodes[0].Nodes[k];
 					Alarm al = (Alarm)alarmNode.Tag;
 					string alarm = clock + ":" + "alarm" + (k + 1);
-					string type = "onetime", time = al.GetOneTimeTimeHr() + ":" + al.GetOneTimeTimeMin() + " " + al.GetOneTimeTimeAP(), date = al.GetOneTimeDate();
+					string date = al.GetOneTimeDate();
 					switch (al.m_alaramSetting)
 					{
 						case AlaramSetting.Daily:
-							type = "daily";
-							time = al.GetDailyTimeHr() + ":" + al.GetDailyTimeMin() + " " + al.GetDailyTimeAP();
 							date = al.GetDailyDate();
 							break;
 						case AlaramSetting.Weekly:
-							type = "weekly";
-							time = al.GetWeeklyTimeHr() + ":" + al.GetWeeklyTimeMin() + " " + al.GetWeeklyTimeAP();
 							date = al.GetWeeklyDate();
 							break;
 						case AlaramSetting.Monthly:
-							type = "monthly";
-							time = al.GetMonthlyTimeHr() + ":" + al.GetMonthlyTimeMin() + " " + al.GetMonthlyTimeAP();
 							date = al.GetMonthlyDate();
 							break;
 						case AlaramSetting.Yearly:
-							type = "yearly";
-							time = al.GetYearlyTimeHr() + ":" + al.GetYearlyTimeMin() + " " + al.GetYearlyTimeAP();
 							date = al.GetYearlyDate();
 							break;
 					}
@@ -84,8 +76,9 @@ namespace WelreLia
 					ini2.IniWriteValue(alarm, "alarm_action", al.GetAction());
 					ini2.IniWriteValue(alarm, "alarm_text", al.GetTxtAction());
 					ini2.IniWriteValue(alarm, "reminder", flagText(al.GetReminder()));
-					ini2.IniWriteValue(alarm, "alarm_type", type);
-					ini2.IniWriteValue(alarm, "time", time);
+					// onetime, daily, weekly, monthly or yearly, as add1 reads them.
+					ini2.IniWriteValue(alarm, "alarm_type", al.m_alaramSetting.ToString().ToLowerInvariant());
+					ini2.IniWriteValue(alarm, "time", alarmTime(al));
 					ini2.IniWriteValue(alarm, "date", date);
 					ini2.IniWriteValue(alarm, "monday", flagText(al.GetMonday()));
 					ini2.IniWriteValue(alarm, "tuesday", flagText(al.GetTuesday()));
@@ -119,6 +112,25 @@ namespace WelreLia
 					ini2.IniWriteValue(background, "enable", flagText(backgroundNode.Checked));
 				}
 			}
+		}
+
+		/// <summary>
+		/// The "hh:mm AP" time of the alarm's own schedule kind.
+		/// </summary>
+		private static string alarmTime(Alarm al)
+		{
+			switch (al.m_alaramSetting)
+			{
+				case AlaramSetting.Daily:
+					return al.GetDailyTimeHr() + ":" + al.GetDailyTimeMin() + " " + al.GetDailyTimeAP();
+				case AlaramSetting.Weekly:
+					return al.GetWeeklyTimeHr() + ":" + al.GetWeeklyTimeMin() + " " + al.GetWeeklyTimeAP();
+				case AlaramSetting.Monthly:
+					return al.GetMonthlyTimeHr() + ":" + al.GetMonthlyTimeMin() + " " + al.GetMonthlyTimeAP();
+				case AlaramSetting.Yearly:
+					return al.GetYearlyTimeHr() + ":" + al.GetYearlyTimeMin() + " " + al.GetYearlyTimeAP();
+			}
+			return al.GetOneTimeTimeHr() + ":" + al.GetOneTimeTimeMin() + " " + al.GetOneTimeTimeAP();
 		}
 
 		/// <summary>
