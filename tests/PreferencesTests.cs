@@ -147,6 +147,29 @@ public class PreferencesTests
     }
 
     [Fact]
+    public void RemovingTheLastNodeSelectsTheNodeBeforeIt()
+    {
+        Ui.Run(() =>
+        {
+            Form1 f = Ui.Start(true);
+            Select(f, Clock(f, 0));
+            f.btnAdd.PerformClick();
+            Select(f, Clock(f, 1));
+            Ui.Answer(DialogResult.Yes);
+            f.btnRemove.PerformClick();
+            Assert.Single(f.treeView1.Nodes);
+            Assert.Same(Clock(f, 0), f.treeView1.SelectedNode);
+            Assert.Same(f.ctrlClock1, Editor(f));
+
+            Select(f, BackgroundsOf(f, 0).Nodes[1]);
+            Ui.Answer(DialogResult.Yes);
+            f.btnRemove.PerformClick();
+            Assert.Same(BackgroundsOf(f, 0).Nodes[0], f.treeView1.SelectedNode);
+            Assert.Same(BackgroundEditor(f), Editor(f));
+        });
+    }
+
+    [Fact]
     public void AnAlarmsKindSwitchesItsPanelItsTimesStayInStepAndTestDoesItsAction()
     {
         Ui.Run(() =>
@@ -288,6 +311,34 @@ public class PreferencesTests
             Background night = (Background)BackgroundsOf(f, 0).Nodes[1].Tag;
             Assert.Equal(new object[] { "06:00 PM", true, 100, "64,64,96" },
                 new object[] { night.GetStartTime(), night.GetChkSunday(), night.GetTransparency(), night.GetColor() });
+        });
+    }
+
+    [Fact]
+    public void AnAlarmKeepsTheDateOfItsOwnKindAcrossSelectionsAndARestart()
+    {
+        Ui.Run(() =>
+        {
+            Form1 f = Ui.Start(true);
+            DateTime once = new DateTime(DateTime.Today.Year + 1, 6, 9), monthly = once.AddDays(1);
+            TreeNode oneTimeNode = AddAlarm(f, 0);
+            f.ctrlOneTime.dtpOneTime.Value = once;
+            TreeNode monthlyNode = AddAlarm(f, 0);
+            AlarmEditor(f).rbtnMonthly.Checked = true;
+            f.ctrlMonthly.dtpMonthlyDate.Value = monthly;
+            Select(f, Clock(f, 0));
+            Select(f, oneTimeNode);
+            Assert.Equal(once, f.ctrlOneTime.dtpOneTime.Value.Date);
+            f.btnApply.PerformClick();
+            IniFile ini = new IniFile(Path.Combine(Ui.Dir, "Default2.ini"));
+            Assert.Equal(once.ToString("dd MMM yyyy"), ini.IniReadValue(Ui.Host + ":clock1:alarm1", "date"));
+            Assert.Equal(monthly.ToString("dd MMM yyyy"), ini.IniReadValue(Ui.Host + ":clock1:alarm2", "date"));
+
+            f = Ui.Start(false);
+            Select(f, AlarmsOf(f, 0).Nodes[0]);
+            Assert.Equal(once, f.ctrlOneTime.dtpOneTime.Value.Date);
+            Select(f, AlarmsOf(f, 0).Nodes[1]);
+            Assert.Equal(monthly, f.ctrlMonthly.dtpMonthlyDate.Value.Date);
         });
     }
 

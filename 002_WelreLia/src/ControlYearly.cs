@@ -280,16 +280,16 @@ namespace WelreLia
 			Form1.frmDefInstance.ctrlMonthly.cbMonthlyTimeAP.Text = this.cbYearlyTimeAP.Text;
 		}
 		/// <summary>
-		/// Copies the formatted text, not the DateTime, so each target picker must parse the "dd
-		/// MMM yyyy" form under the current culture.
+		/// Copies the date to the other pickers as a DateTime: Mono's picker gives no Text before
+		/// its handle exists, and an empty Text would set the others to now.
 		/// </summary>
 		private void dtpYearlyDate_ValueChanged(System.Object sender, System.EventArgs e)
 		{
 			Form1.frmDefInstance.btnApply.Enabled = true;
-			Form1.frmDefInstance.ctrlDaily.dtpDaily.Text = this.dtpYearlyDate.Text;
-			Form1.frmDefInstance.ctrlWeekly.dtpWeekly.Text = this.dtpYearlyDate.Text;
-			Form1.frmDefInstance.ctrlMonthly.dtpMonthlyDate.Text = this.dtpYearlyDate.Text;
-			Form1.frmDefInstance.ctrlOneTime.dtpOneTime.Text = this.dtpYearlyDate.Text;
+			Form1.frmDefInstance.ctrlDaily.dtpDaily.Value = this.dtpYearlyDate.Value;
+			Form1.frmDefInstance.ctrlWeekly.dtpWeekly.Value = this.dtpYearlyDate.Value;
+			Form1.frmDefInstance.ctrlMonthly.dtpMonthlyDate.Value = this.dtpYearlyDate.Value;
+			Form1.frmDefInstance.ctrlOneTime.dtpOneTime.Value = this.dtpYearlyDate.Value;
 		}
 	}
 }

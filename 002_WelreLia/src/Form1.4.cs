@@ -278,11 +278,15 @@ namespace WelreLia
 			chkClocks.Checked = false;
 			if (MessageBox.Show("Are you sure you want to delete this item","Delete conformation",MessageBoxButtons.YesNo ,MessageBoxIcon.Warning ) == DialogResult.Yes)
 			{
-				// Removing the node lets the TreeView move the selection to another node. The
-				// checks below then read that new SelectedNode.
+				// Removing the node lets the TreeView move the selection to another node; where it
+				// leaves none, the node before the removed one is selected. The checks below then
+				// read that new SelectedNode.
 				if (treeView1.SelectedNode.Index >= 0)
 				{
+					TreeNode before = treeView1.SelectedNode.PrevNode ?? treeView1.SelectedNode.Parent;
 					treeView1.SelectedNode.Remove();
+					if (treeView1.SelectedNode == null)
+						treeView1.SelectedNode = before;
 					btnApply.Enabled = true;
 
 					// Only root clock nodes are counted. If none of them is checked, the node now

@@ -168,18 +168,27 @@ namespace WelreLia
 			else if (master.nodeType == NodeType.Alarm)
 			{
 				Alarm al = (Alarm)master;
+				// An alarm has one date, as add1 reads it: the picker of its own kind gives it to
+				// every kind.
+				DateTimePicker[] pickers = {ctrlOneTime.dtpOneTime, ctrlDaily.dtpDaily, ctrlWeekly.dtpWeekly, ctrlMonthly.dtpMonthlyDate, ctrlYearly.dtpYearlyDate};
+				DateTime day = pickers[(int)al.m_alaramSetting].Value;
+				string date = day.ToString("dd MMM yyyy", CultureInfo.InvariantCulture);
+				al.SetOneTimeDate(date);
+				al.SetDailyDate(date);
+				al.SetWeeklyDate(date);
+				al.SetMonthlyDate(date);
+				al.SetYearlyDate(date);
+				al.SetYearlyDay(day.ToString("dd"));
+				al.SetYearlyMonth(day.ToString("MMMM"));
 				al.SetOneTimeTimeHr(ctrlOneTime.cbOnetimeTimeHr.Text);
 				al.SetOneTimeTimeMin(ctrlOneTime.cbOnetimeTimeMin.Text);
 				al.SetOneTimeTimeAP(ctrlOneTime.cbOnetimeTimeAP.Text);
-				al.SetOneTimeDate(ctrlOneTime.dtpOneTime.Value.ToString("dd MMM yyyy", CultureInfo.InvariantCulture));
 				al.SetDailyTimeHr(ctrlDaily.cbDailyTimeHr.Text);
 				al.SetDailyTimeMin(ctrlDaily.cbDailyTimeMin.Text);
 				al.SetDailyTimeAP(ctrlDaily.cbDailyTimeAP.Text);
-				al.SetDailyDate(ctrlDaily.dtpDaily.Value.ToString("dd MMM yyyy", CultureInfo.InvariantCulture));
 				al.SetWeeklyTimeHr(ctrlWeekly.cbWeeklyTimeHr.Text);
 				al.SetWeeklyTimeMin(ctrlWeekly.cbWeeklyTimeMin.Text);
 				al.SetWeeklyTimeAP(ctrlWeekly.cbWeeklyTimeAP.Text);
-				al.SetWeeklyDate(ctrlWeekly.dtpWeekly.Value.ToString("dd MMM yyyy", CultureInfo.InvariantCulture));
 				al.SetMonday(ctrlWeekly.chkWeeklyMonday.Checked);
 				al.SetTuesday(ctrlWeekly.chkWeeklyTuesday.Checked);
 				al.SetWednesday(ctrlWeekly.chkWeeklyWednesday.Checked);
@@ -190,13 +199,9 @@ namespace WelreLia
 				al.SetMonthlyTimeHr(ctrlMonthly.cbMonthlyTimeHr.Text);
 				al.SetMonthlyTimeMin(ctrlMonthly.cbMonthlyTimeMin.Text);
 				al.SetMonthlyTimeAP(ctrlMonthly.cbMonthlyTimeAP.Text);
-				al.SetMonthlyDate(ctrlMonthly.dtpMonthlyDate.Value.ToString("dd MMM yyyy", CultureInfo.InvariantCulture));
 				al.SetYearlyTimeHr(ctrlYearly.cbYearlyTimeHr.Text);
 				al.SetYearlyTimeMin(ctrlYearly.cbYearlyTimeMin.Text);
 				al.SetYearlyTimeAP(ctrlYearly.cbYearlyTimeAP.Text);
-				al.SetYearlyDate(ctrlYearly.dtpYearlyDate.Value.ToString("dd MMM yyyy", CultureInfo.InvariantCulture));
-				al.SetYearlyDay(ctrlYearly.dtpYearlyDate.Value.ToString("dd"));
-				al.SetYearlyMonth(ctrlYearly.dtpYearlyDate.Value.ToString("MMMM"));
 				al.SetReminder(ctrlAlarmDesc.chkReminder.Checked);
 				al.SetReminderTime(ctrlAlarmDesc.cbReminder.Text);
 				al.SetAction(ctrlAlarmDesc.cbAction.Text);
