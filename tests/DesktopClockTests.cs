@@ -87,24 +87,31 @@ public class DesktopClockTests
     {
         Ui.Run(() =>
         {
-            StartWithTwoClocks();
+            Form1 f = StartWithTwoClocks();
+            f.treeView1.SelectedNode = f.treeView1.Nodes[0];
+            f.btnAdd.PerformClick();
             AnalogClock second = Window(1);
             KeyEventArgs pageUp = new KeyEventArgs(Keys.PageUp), pageDown = new KeyEventArgs(Keys.PageDown);
             Ui.Call(second, "OnKeyUp", pageUp);
             Assert.Equal("11.25", Settings().IniReadValue(Section(2), "fontsize"));
-            Assert.Equal(second.label1.Height.ToString(), Settings().IniReadValue(Section(2), "desk_size"));
+            Assert.Equal(11.25f, second.lblName.Font.Size);
+            Assert.Equal(second.lblName.Height.ToString(), Settings().IniReadValue(Section(2), "desk_size"));
+            Assert.Equal(second.lblName.Width.ToString(), Settings().IniReadValue(Section(2), "desk_size1"));
             Assert.Equal("8.25", Settings().IniReadValue(Section(1), "fontsize"));
 
             for (int i = 0; i < 40; i++)
                 Ui.Call(second, "OnKeyUp", pageUp);
             float largest = float.Parse(Settings().IniReadValue(Section(2), "fontsize"));
-            Assert.True(second.label1.Height >= 62);
+            Assert.True(second.lblName.Height >= 62);
             Assert.True(largest < 11.25f + 40 * 3);
 
             for (int i = 0; i < 40; i++)
                 Ui.Call(second, "OnKeyUp", pageDown);
-            Assert.True(second.label1.Height <= 20);
-            Assert.True(float.Parse(Settings().IniReadValue(Section(2), "fontsize")) > 0);
+            Assert.True(second.lblName.Height <= 20);
+            float smallest = float.Parse(Settings().IniReadValue(Section(2), "fontsize"));
+            Assert.True(smallest > 0);
+            Ui.Start(false);
+            Assert.Equal(smallest, Window(1).lblName.Font.Size);
         });
     }
 
@@ -116,8 +123,8 @@ public class DesktopClockTests
             StartWithTwoClocks();
             AnalogClock second = Window(1);
             Ui.Call(second.pictureBox1, "OnMouseHover", EventArgs.Empty);
-            Assert.Equal("New Clock(" + TimeZoneInformation.CurrentTimeZone.Name + ")", second.toolTip1.GetToolTip(second.label1));
-            Assert.Equal("", Window(0).toolTip1.GetToolTip(Window(0).label1));
+            Assert.Equal("New Clock(" + TimeZoneInformation.CurrentTimeZone.Name + ")", second.toolTip1.GetToolTip(second.lblName));
+            Assert.Equal("", Window(0).toolTip1.GetToolTip(Window(0).lblName));
         });
     }
 
@@ -135,7 +142,8 @@ public class DesktopClockTests
             second.cmSetAlarm.PerformClick();
             Assert.Same(f.treeView1.Nodes[1].Nodes[0], f.treeView1.SelectedNode);
 
-            AnalogClock.GetTagIndex = "2";
+            AnalogClock.GetTagIndex = "1";
+            Ui.Call(second.lblName, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 2, 2, 0));
             bool onTop = second.TopMost;
             second.cmOnTop.PerformClick();
             Assert.Equal(!onTop, second.TopMost);
@@ -149,6 +157,28 @@ public class DesktopClockTests
             Assert.Equal("Blue", Settings().IniReadValue(Section(2), "minutehandcolor"));
             f.btnApply.PerformClick();
             Assert.Equal(Color.Blue.ToArgb(), Window(1).MinuteHandColor.ToArgb());
+        });
+    }
+
+    [Fact]
+    public void ShowLabelFromTheMenuStaysAfterADragApplyAndARestart()
+    {
+        Ui.Run(() =>
+        {
+            Form1 f = StartWithTwoClocks();
+            f.treeView1.SelectedNode = f.treeView1.Nodes[1];
+            AnalogClock second = Window(1);
+            second.cmHideShow.PerformClick();
+            Assert.False(f.ctrlClock1.chkDisplayOnClock.Checked);
+            Ui.Call(second.pictureBox1, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            Ui.Call(second.pictureBox1, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            f.btnApply.PerformClick();
+            Assert.False(Window(1).lblName.Visible);
+            Assert.True(Window(0).lblName.Visible);
+            f = Ui.Start(false);
+            Assert.False(Window(1).lblName.Visible);
+            f.treeView1.SelectedNode = f.treeView1.Nodes[1];
+            Assert.False(f.ctrlClock1.chkDisplayOnClock.Checked);
         });
     }
 }

@@ -620,6 +620,7 @@ namespace AnalogClockControl
 
         private void lblName_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
         {
+            GetTagIndex = this.Tag.ToString();
             dragPoint = new Point(e.X, e.Y);
             isLabelSelected = true;
         }

@@ -97,40 +97,40 @@ namespace WelreLia
                     ClockNode nn1 = (ClockNode)treeView1.Nodes[i].Tag;
 
                     NewClock n2 = (NewClock)(object)nn1;
-                    // This is read for every node, not just the matching one, so a missing or
-                    // non-numeric fontsize for any clock throws.
-                    float def_size = float.Parse(ini2.IniReadValue(n, "fontsize"));
 
                     if (n2.uid == j)
                     {
+                        // Only the matching clock's fontsize is read: a clock added since the
+                        // last Apply has no section yet.
+                        float def_size = float.Parse(ini2.IniReadValue(n, "fontsize"));
                         // "Prior" is Page Up. Growth stops once the label is 62 pixels tall or
                         // more.
-                        if (e.KeyCode.ToString() == "Prior" && ((AnalogClock)currentClockCol[i]).label1.Height < 62)
+                        if (e.KeyCode.ToString() == "Prior" && ((AnalogClock)currentClockCol[i]).lblName.Height < 62)
                         {
                             // For example, a stored size of 12 becomes 15.
                             def_size = def_size + 3.0f;
                             if (n2.GetSkin() == "Standard System Clock")
-                                ((AnalogClock)currentClockCol[i]).label1.Font = new Font("Tahoma", def_size, FontStyle.Regular);
+                                ((AnalogClock)currentClockCol[i]).lblName.Font = new Font("Tahoma", def_size, FontStyle.Regular);
                             if (n2.GetSkin() == "Bamboo")
-                                ((AnalogClock)currentClockCol[i]).label1.Font = new Font("Sylfaen", def_size, FontStyle.Italic);
+                                ((AnalogClock)currentClockCol[i]).lblName.Font = new Font("Sylfaen", def_size, FontStyle.Italic);
                             if (n2.GetSkin() == "Honey")
-                                ((AnalogClock)currentClockCol[i]).label1.Font = new Font("Microsoft Sans Serif", def_size, FontStyle.Italic);
+                                ((AnalogClock)currentClockCol[i]).lblName.Font = new Font("Microsoft Sans Serif", def_size, FontStyle.Italic);
                             if (n2.GetSkin() == "Digital")
                             {
-                                ((AnalogClock)currentClockCol[i]).label1.BorderStyle = BorderStyle.FixedSingle;
-                                ((AnalogClock)currentClockCol[i]).label1.Font = new Font("Digital Readout ExpUpright", def_size, FontStyle.Bold);
+                                ((AnalogClock)currentClockCol[i]).lblName.BorderStyle = BorderStyle.FixedSingle;
+                                ((AnalogClock)currentClockCol[i]).lblName.Font = new Font("Digital Readout ExpUpright", def_size, FontStyle.Bold);
                             }
 
                             if (n2.GetSkin() == "Plain")
-                                ((AnalogClock)currentClockCol[i]).label1.Font = new Font("Arial", def_size, FontStyle.Regular);
+                                ((AnalogClock)currentClockCol[i]).lblName.Font = new Font("Arial", def_size, FontStyle.Regular);
 
                             // desk_size stores the label height and desk_size1 its width, taken
                             // after the new font has resized the label.
-                            n2.SetSizeX(((AnalogClock)currentClockCol[i]).label1.Height);
-                            n2.SetSizeY(((AnalogClock)currentClockCol[i]).label1.Width);
+                            n2.SetSizeX(((AnalogClock)currentClockCol[i]).lblName.Height);
+                            n2.SetSizeY(((AnalogClock)currentClockCol[i]).lblName.Width);
                             // If the skin matches none of the names above, the font is unchanged
                             // and its old size is written back.
-                            n2.SetFont(((AnalogClock)currentClockCol[i]).label1.Font.Size.ToString());
+                            n2.SetFont(((AnalogClock)currentClockCol[i]).lblName.Font.Size.ToString());
                             ini2.IniWriteValue(n, "desk_size", n2.GetSizeX().ToString());
                             ini2.IniWriteValue(n, "desk_size1", n2.GetSizeY().ToString());
                             ini2.IniWriteValue(n, "fontsize", n2.GetFont().ToString());
@@ -138,27 +138,27 @@ namespace WelreLia
                         }
                         // "Next" is Page Down. Shrinking stops once the label is 20 pixels tall or
                         // less.
-                        if (e.KeyCode.ToString() == "Next" && ((AnalogClock)currentClockCol[i]).label1.Height > 20)
+                        if (e.KeyCode.ToString() == "Next" && ((AnalogClock)currentClockCol[i]).lblName.Height > 20)
                         {
                             def_size = def_size - 3.0f;
                             if (n2.GetSkin() == "Standard System Clock")
-                                ((AnalogClock)currentClockCol[i]).label1.Font = new Font("Tahoma", def_size, FontStyle.Regular);
+                                ((AnalogClock)currentClockCol[i]).lblName.Font = new Font("Tahoma", def_size, FontStyle.Regular);
                             if (n2.GetSkin() == "Bamboo")
-                                ((AnalogClock)currentClockCol[i]).label1.Font = new Font("Sylfaen", def_size, FontStyle.Italic);
+                                ((AnalogClock)currentClockCol[i]).lblName.Font = new Font("Sylfaen", def_size, FontStyle.Italic);
                             if (n2.GetSkin() == "Honey")
-                                ((AnalogClock)currentClockCol[i]).label1.Font = new Font("Microsoft Sans Serif", def_size, FontStyle.Italic);
+                                ((AnalogClock)currentClockCol[i]).lblName.Font = new Font("Microsoft Sans Serif", def_size, FontStyle.Italic);
                             if (n2.GetSkin() == "Digital")
                             {
-                                ((AnalogClock)currentClockCol[i]).label1.BorderStyle = BorderStyle.FixedSingle;
-                                ((AnalogClock)currentClockCol[i]).label1.Font = new Font("Digital Readout ExpUpright", def_size, FontStyle.Bold);
+                                ((AnalogClock)currentClockCol[i]).lblName.BorderStyle = BorderStyle.FixedSingle;
+                                ((AnalogClock)currentClockCol[i]).lblName.Font = new Font("Digital Readout ExpUpright", def_size, FontStyle.Bold);
                             }
 
                             if (n2.GetSkin() == "Plain")
-                                ((AnalogClock)currentClockCol[i]).label1.Font = new Font("Arial", def_size, FontStyle.Regular);
+                                ((AnalogClock)currentClockCol[i]).lblName.Font = new Font("Arial", def_size, FontStyle.Regular);
 
-                            n2.SetSizeX(((AnalogClock)currentClockCol[i]).label1.Height);
-                            n2.SetSizeY(((AnalogClock)currentClockCol[i]).label1.Width);
-                            n2.SetFont(((AnalogClock)currentClockCol[i]).label1.Font.Size.ToString());
+                            n2.SetSizeX(((AnalogClock)currentClockCol[i]).lblName.Height);
+                            n2.SetSizeY(((AnalogClock)currentClockCol[i]).lblName.Width);
+                            n2.SetFont(((AnalogClock)currentClockCol[i]).lblName.Font.Size.ToString());
                             ini2.IniWriteValue(n, "desk_size", n2.GetSizeX().ToString());
                             ini2.IniWriteValue(n, "desk_size1", n2.GetSizeY().ToString());
                             ini2.IniWriteValue(n, "fontsize", n2.GetFont().ToString());
@@ -187,7 +187,7 @@ namespace WelreLia
                         String n = System.Net.Dns.GetHostName().ToString() + ":" + "clock";
                         uidx = i + 1;
                         n = n + uidx.ToString();
-                        ((AnalogClock)currentClockCol[i]).toolTip1.SetToolTip(((AnalogClock)currentClockCol[i]).label1, frmDefInstance.ini2.IniReadValue(n, "prefix") + "(" + frmDefInstance.ini2.IniReadValue(n, "zone") + ")");
+                        ((AnalogClock)currentClockCol[i]).toolTip1.SetToolTip(((AnalogClock)currentClockCol[i]).lblName, frmDefInstance.ini2.IniReadValue(n, "prefix") + "(" + frmDefInstance.ini2.IniReadValue(n, "zone") + ")");
                     }
                 }
             }

@@ -37,7 +37,8 @@ namespace WelreLia
 				if (Directory.Exists(nk.GetImagePath()))
 					showFolderImages(clock, nk.GetImagePath());
 				// The font-size limits of MyClockForm_KeyUp need the label to follow its font.
-				clock.label1.AutoSize = true;
+				clock.lblName.AutoSize = true;
+				clock.lblName.Font = new Font(clock.lblName.Font.FontFamily, float.Parse(nk.GetFont()));
 				clock.KeyUp += new KeyEventHandler(this.MyClockForm_KeyUp);
 				clock.pictureBox1.MouseHover += new EventHandler(this.label1_MouseHover);
 				clock.pictureBox1.MouseUp += new MouseEventHandler(this.label1_MouseUp);
@@ -49,6 +50,7 @@ namespace WelreLia
 				clock.cmSecondHand.Click += new EventHandler(this.cmHandColor_Click);
 				clock.cmBackground.Click += new EventHandler(this.cmBackground_Click);
 				clock.cmImages.Click += new EventHandler(this.cmImages_Click);
+				clock.cmHideShow.Click += new EventHandler(this.cmHideShow_Click);
 				currentClockCol.Add(clock);
 				if (treeView1.Nodes[c].Checked)
 					clock.Show();
@@ -111,6 +113,19 @@ namespace WelreLia
 		{
 			AnalogClock clock = (AnalogClock)currentClockCol[clockIndex()];
 			clock.TopMost = !clock.TopMost;
+		}
+
+		/// <summary>
+		/// The window has shown or hidden its label and stored that; the clock and, while it is
+		/// selected, its editor follow, so the next saveValues keeps it.
+		/// </summary>
+		private void cmHideShow_Click(object sender, System.EventArgs e)
+		{
+			int index = clockIndex();
+			bool shown = ((AnalogClock)currentClockCol[index]).lblName.Visible;
+			((NewClock)treeView1.Nodes[index].Tag).SetChkDisplayOnClock(shown);
+			if (treeView1.SelectedNode == treeView1.Nodes[index])
+				ctrlClock1.chkDisplayOnClock.Checked = shown;
 		}
 
 		private void cmHandColor_Click(object sender, System.EventArgs e)
