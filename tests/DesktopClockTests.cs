@@ -98,6 +98,9 @@ public class DesktopClockTests
             Assert.Equal(second.lblName.Height.ToString(), Settings().IniReadValue(Section(2), "desk_size"));
             Assert.Equal(second.lblName.Width.ToString(), Settings().IniReadValue(Section(2), "desk_size1"));
             Assert.Equal("8.25", Settings().IniReadValue(Section(1), "fontsize"));
+            Ui.Start(false);
+            second = Window(1);
+            Assert.Equal(11.25f, second.lblName.Font.Size);
 
             for (int i = 0; i < 40; i++)
                 Ui.Call(second, "OnKeyUp", pageUp);
@@ -108,10 +111,7 @@ public class DesktopClockTests
             for (int i = 0; i < 40; i++)
                 Ui.Call(second, "OnKeyUp", pageDown);
             Assert.True(second.lblName.Height <= 20);
-            float smallest = float.Parse(Settings().IniReadValue(Section(2), "fontsize"));
-            Assert.True(smallest > 0);
-            Ui.Start(false);
-            Assert.Equal(smallest, Window(1).lblName.Font.Size);
+            Assert.True(float.Parse(Settings().IniReadValue(Section(2), "fontsize")) > 0);
         });
     }
 

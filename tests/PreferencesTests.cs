@@ -321,14 +321,11 @@ public class PreferencesTests
         {
             Form1 f = Ui.Start(true);
             DateTime once = new DateTime(DateTime.Today.Year + 1, 6, 9), monthly = once.AddDays(1);
-            TreeNode oneTimeNode = AddAlarm(f, 0);
+            AddAlarm(f, 0);
             f.ctrlOneTime.dtpOneTime.Value = once;
-            TreeNode monthlyNode = AddAlarm(f, 0);
+            AddAlarm(f, 0);
             AlarmEditor(f).rbtnMonthly.Checked = true;
             f.ctrlMonthly.dtpMonthlyDate.Value = monthly;
-            Select(f, Clock(f, 0));
-            Select(f, oneTimeNode);
-            Assert.Equal(once, f.ctrlOneTime.dtpOneTime.Value.Date);
             f.btnApply.PerformClick();
             IniFile ini = new IniFile(Path.Combine(Ui.Dir, "Default2.ini"));
             Assert.Equal(once.ToString("dd MMM yyyy"), ini.IniReadValue(Ui.Host + ":clock1:alarm1", "date"));
@@ -337,8 +334,11 @@ public class PreferencesTests
             f = Ui.Start(false);
             Select(f, AlarmsOf(f, 0).Nodes[0]);
             Assert.Equal(once, f.ctrlOneTime.dtpOneTime.Value.Date);
+            f.ctrlOneTime.dtpOneTime.Value = once.AddDays(7);
             Select(f, AlarmsOf(f, 0).Nodes[1]);
             Assert.Equal(monthly, f.ctrlMonthly.dtpMonthlyDate.Value.Date);
+            Select(f, AlarmsOf(f, 0).Nodes[0]);
+            Assert.Equal(once.AddDays(7), f.ctrlOneTime.dtpOneTime.Value.Date);
         });
     }
 
