@@ -36,7 +36,8 @@ namespace WelreLia
 					clock.pictureBox1.Image = Image.FromFile(nk.GetImage());
 				if (Directory.Exists(nk.GetImagePath()))
 					showFolderImages(clock, nk.GetImagePath());
-				// The font-size limits of MyClockForm_KeyUp need the label to follow its font.
+				// The name label shows the stored font size and follows its font, as the limits of
+				// MyClockForm_KeyUp need.
 				clock.lblName.AutoSize = true;
 				clock.lblName.Font = new Font(clock.lblName.Font.FontFamily, float.Parse(nk.GetFont()));
 				clock.KeyUp += new KeyEventHandler(this.MyClockForm_KeyUp);
