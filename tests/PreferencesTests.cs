@@ -175,6 +175,8 @@ public class PreferencesTests
         Ui.Run(() =>
         {
             Form1 f = Ui.Start(true);
+            string tokyo = TimeZoneInformation.EnumZones().First(z => z.DisplayName.EndsWith("Asia/Tokyo")).DisplayName;
+            f.ctrlClock1.cbChangeLocation.Text = tokyo;
             TreeNode node = AddAlarm(f, 0);
             ControlAlarmDesc editor = AlarmEditor(f);
             editor.rbtnWeekly.Checked = true;
@@ -204,6 +206,10 @@ public class PreferencesTests
             Assert.True(messages.Visible);
             ListViewItem row = messages.lstMessage.Items[0];
             Assert.Equal(new[] { "Now", "Tea is ready", "New Clock" }, new[] { row.SubItems[0].Text, row.SubItems[1].Text, row.SubItems[3].Text });
+            editor.btnTest.PerformClick();
+            Assert.Equal(2, messages.lstMessage.Items.Count);
+            Assert.Equal(TimeZoneInformation.EnumZones().Length, f.ctrlClock1.cbChangeLocation.Items.Count);
+            Assert.Equal(tokyo, f.ctrlClock1.cbChangeLocation.Text);
 
             editor.cbAction.Text = "Show picture";
             Assert.Equal("", editor.txtAction.Text);
@@ -311,6 +317,12 @@ public class PreferencesTests
             Background night = (Background)BackgroundsOf(f, 0).Nodes[1].Tag;
             Assert.Equal(new object[] { "06:00 PM", true, 100, "64,64,96" },
                 new object[] { night.GetStartTime(), night.GetChkSunday(), night.GetTransparency(), night.GetColor() });
+
+            new IniFile(Path.Combine(Ui.Dir, "Default2.ini")).IniWriteValue(Ui.Host + ":clock1", "opacity", "0.6025");
+            f = Ui.Start(false);
+            Select(f, Clock(f, 1));
+            Select(f, Clock(f, 0));
+            Assert.Equal(60, f.ctrlClock1.tbarTransparency.Value);
         });
     }
 

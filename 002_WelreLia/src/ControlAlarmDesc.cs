@@ -425,43 +425,45 @@ namespace WelreLia
 		/// </summary>
 		private void btnAction_Click(object sender, System.EventArgs e)
 		{
-			OpenFileDialog openFileDialog1=new OpenFileDialog();
-			// Each action is matched by its exact display text from cbAction.Items, so renaming an
-			// item in the designer must be mirrored here, in cbAction_SelectedIndexChanged and in
-			// btnTest_Click.
-			if (cbAction.Text=="Show picture")
+			using (OpenFileDialog openFileDialog1=new OpenFileDialog())
 			{
-				openFileDialog1.Filter="Images | *.jpeg;*.gif;*.tiff;*.jpg;*.png;*.jpe;*.jfif;*.tif;*.bmp";
-				DialogResult dr1 = openFileDialog1.ShowDialog();
-				if (dr1 != DialogResult.OK) return;
+				// Each action is matched by its exact display text from cbAction.Items, so renaming an
+				// item in the designer must be mirrored here, in cbAction_SelectedIndexChanged and in
+				// btnTest_Click.
+				if (cbAction.Text=="Show picture")
+				{
+					openFileDialog1.Filter="Images | *.jpeg;*.gif;*.tiff;*.jpg;*.png;*.jpe;*.jfif;*.tif;*.bmp";
+					DialogResult dr1 = openFileDialog1.ShowDialog();
+					if (dr1 != DialogResult.OK) return;
 
-				this.txtAction.Text=openFileDialog1.FileName;
+					this.txtAction.Text=openFileDialog1.FileName;
+				}
+				if (cbAction.Text=="Open document")
+				{
+					openFileDialog1.Filter="Documents | *.doc;*.htm;*.html;*.rtf;*.txt;*.pdf";
+					DialogResult dr1 = openFileDialog1.ShowDialog();
+					if (dr1 != DialogResult.OK) return;
+
+					this.txtAction.Text=openFileDialog1.FileName;
+				}
+				if (cbAction.Text=="Launch application or script")
+				{
+					openFileDialog1.Filter="Executable | *.exe;*.lnk |All | *.*";
+					DialogResult dr1 = openFileDialog1.ShowDialog();
+					if (dr1 != DialogResult.OK) return;
+
+					this.txtAction.Text=openFileDialog1.FileName;
+				}
+				if (cbAction.Text=="Play sound")
+				{
+					openFileDialog1.Filter="Audio | *.mp3;*.wav";
+					DialogResult dr1 = openFileDialog1.ShowDialog();
+					if (dr1 != DialogResult.OK) return;
+
+					this.txtAction.Text=openFileDialog1.FileName;
+				}
+
 			}
-			if (cbAction.Text=="Open document")
-			{
-				openFileDialog1.Filter="Documents | *.doc;*.htm;*.html;*.rtf;*.txt;*.pdf";
-				DialogResult dr1 = openFileDialog1.ShowDialog();
-				if (dr1 != DialogResult.OK) return;
-
-				this.txtAction.Text=openFileDialog1.FileName;
-			}
-			if (cbAction.Text=="Launch application or script")
-			{
-				openFileDialog1.Filter="Executable | *.exe;*.lnk |All | *.*";
-				DialogResult dr1 = openFileDialog1.ShowDialog();
-				if (dr1 != DialogResult.OK) return;
-
-				this.txtAction.Text=openFileDialog1.FileName;
-			}
-			if (cbAction.Text=="Play sound")
-			{
-				openFileDialog1.Filter="Audio | *.mp3;*.wav";
-				DialogResult dr1 = openFileDialog1.ShowDialog();
-				if (dr1 != DialogResult.OK) return;
-
-				this.txtAction.Text=openFileDialog1.FileName;
-			}
-
 		}
 		/// <summary>
 		/// Every change of action clears txtAction, except web page, which is filled with a default
@@ -589,17 +591,15 @@ namespace WelreLia
 			{
 				m_zones = TimeZoneInformation.EnumZones();    
 				Array.Sort(m_zones, new TimeZoneComparer());
-				Form1.frmDefInstance.ctrlClock1.cbChangeLocation.Items.AddRange(m_zones);
 
 				TimeZoneInformation tzi = TimeZoneInformation.CurrentTimeZone;
-				// The time shown is converted from UTC through the zone selected in the clock's
-				// location list, which is first set to the current zone.
-				Form1.frmDefInstance.ctrlClock1.cbChangeLocation.SelectedItem = tzi;
+				// The time shown is converted from UTC through the current zone; the clock's
+				// location list is left as the user set it.
 
 				DateTime date = DateTime.Now;
 				DateTime date1 = date.ToUniversalTime();
 
-				TimeZoneInformation tzChangeLocation = Form1.frmDefInstance.ctrlClock1.cbChangeLocation.SelectedItem as TimeZoneInformation;
+				TimeZoneInformation tzChangeLocation = tzi;
 				DateTime date2 = tzChangeLocation.FromUniversalTime(date1);
 
 				string txt1=this.txtAlarm.Text;
@@ -608,7 +608,7 @@ namespace WelreLia
 				string part11="Now";
 				string part22=txt11;
 				// This gives year/month/day with a 12-hour clock and an AM/PM marker, and
-				// ItemComparer sorts on it.
+				// ItemComparer sorts on the time it reads back from it.
 				string part33=(date2.ToString("yyyy/MM/dd hh:mm:ss tt"));
 				// This requires the selected tree node to have a parent and a grandparent; a node
 				// nearer the root throws here.
@@ -662,7 +662,7 @@ namespace WelreLia
 			{
 				if(txtAction.Text=="")
 					MessageBox.Show("Please specify the URL");
-				else if(txtAction.Text.StartsWith("http://") || txtAction.Text.StartsWith("www."))
+				else if(txtAction.Text.StartsWith("http://") || txtAction.Text.StartsWith("https://") || txtAction.Text.StartsWith("www."))
 					System.Diagnostics.Process.Start(txtAction.Text);
 				else 
 					MessageBox.Show("Please specify the correct URL");
@@ -790,9 +790,9 @@ namespace WelreLia
 				string[] strX = (string[])x;
 				string[] strY = (string[])y;
 			
-				// Arguments are passed y before x, so rows sort descending on the third column,
-				// the formatted time text, by case-insensitive string comparison.
-				return new CaseInsensitiveComparer().Compare(strY.GetValue(2),strX.GetValue(2));
+				// Arguments are passed y before x, so rows sort descending on the time that the
+				// third column was formatted from.
+				return DateTime.ParseExact((string)strY.GetValue(2), "yyyy/MM/dd hh:mm:ss tt", null).CompareTo(DateTime.ParseExact((string)strX.GetValue(2), "yyyy/MM/dd hh:mm:ss tt", null));
 			}
 		}
 	}

@@ -96,7 +96,7 @@ namespace WelreLia
 				showAlarmMessage("Now", alarmNode, now);
 			if ((action == "Play sound" || action == "Show picture" || action == "Open document" || action == "Launch application or script") && File.Exists(path))
 				System.Diagnostics.Process.Start(path);
-			if (action == "Show web page" && (path.StartsWith("http://") || path.StartsWith("www.")))
+			if (action == "Show web page" && (path.StartsWith("http://") || path.StartsWith("https://") || path.StartsWith("www.")))
 				System.Diagnostics.Process.Start(path);
 			if (action == "Lock Computer")
 				LockWorkStation();

@@ -64,6 +64,7 @@ namespace WelreLia
 				add1();
 
 			}
+			subkeyTK.Close();
 
 			// Both paths leave at least one entry in cbClocks before this line runs; an empty list
 			// would make index 0 throw.
@@ -297,8 +298,8 @@ namespace WelreLia
 			ctrlBackgroundTooltip.chkOpenCloseSaturday.Checked = b1.GetChkSaturday();
 
 			ctrlBackgroundTooltip.trackBar1.Value = b1.GetTransparency();
-			// The label colours here are taken from b again, not from b1.
-			string a3 = b.GetColor();
+			// The label colours follow the second profile too.
+			string a3 = b1.GetColor();
 			int fr = a3.IndexOf(",");
 			int lr = a3.LastIndexOf(",");
 
@@ -306,9 +307,9 @@ namespace WelreLia
 			string mconvert=(a3.Substring((fr-0+1), lr-  fr-1));
 			string lconvert=(a3.Substring(lr+1));
 
-			ctrlBackgroundTooltip.lblName.BackColor = System.Drawing.Color.FromArgb(b.GetTransparency(),
+			ctrlBackgroundTooltip.lblName.BackColor = System.Drawing.Color.FromArgb(b1.GetTransparency(),
 							Int32.Parse (fconvert), Int32.Parse (mconvert), Int32.Parse (lconvert));
-			ctrlBackgroundTooltip.lblTime.BackColor = System.Drawing.Color.FromArgb(b.GetTransparency(),
+			ctrlBackgroundTooltip.lblTime.BackColor = System.Drawing.Color.FromArgb(b1.GetTransparency(),
 							Int32.Parse (fconvert), Int32.Parse (mconvert), Int32.Parse (lconvert));														
 		}
 	}

@@ -118,11 +118,10 @@ namespace WelreLia {
                 ctrlClock1.cbActionDoubleClick.Text = nk.GetAction();
                 ctrlClock1.txtURL.Text = nk.GetUrl();
                 ctrlClock1.cbSkin.Text = nk.GetSkin();
-                // Stored opacity is a fraction, and the trackbar takes whole percent. For example,
-                // 0.85 becomes 85. The product must print as a plain integer, because int.Parse
-                // rejects a string such as "85.5".
+                // Stored opacity is a fraction, and the trackbar takes whole percent, rounded. For
+                // example, 0.85 becomes 85.
                 double opacity = nk.GetOpacity()*100;
-                ctrlClock1.tbarTransparency.Value = int.Parse(opacity.ToString());
+                ctrlClock1.tbarTransparency.Value = (int)Math.Round(opacity);
                 cbClocks.Items.Add(nk.GetLabelName());
                 // This is reset on every pass, so after loading, the combo box always shows the
                 // first clock.
@@ -176,7 +175,7 @@ namespace WelreLia {
                             // For non-weekly alarms, the weekly day flags are derived from the
                             // alarm's date. Exactly the one matching weekday is set. For example,
                             // "05 Mar 2024" sets only Tuesday.
-                            string day = dateResult.ToString("ddd");
+                            string day = dateResult.ToString("ddd", System.Globalization.CultureInfo.InvariantCulture);
                             al2.SetWeeklyTimeHr(time_check.Substring(0, 2));
                             al2.SetWeeklyTimeMin(time_check.Substring(3, 2));
                             al2.SetWeeklyTimeAP(time_check.Substring(6, 2));
@@ -247,7 +246,7 @@ namespace WelreLia {
 
                             string date_check = ini2.IniReadValue(alarm, "date");
                             DateTime dateResult = DateTime.ParseExact(date_check, "dd MMM yyyy", System.Globalization.CultureInfo.InvariantCulture);
-                            string day = dateResult.ToString("ddd");
+                            string day = dateResult.ToString("ddd", System.Globalization.CultureInfo.InvariantCulture);
                             al2.SetWeeklyTimeHr(time_check.Substring(0, 2));
                             al2.SetWeeklyTimeMin(time_check.Substring(3, 2));
                             al2.SetWeeklyTimeAP(time_check.Substring(6, 2));
@@ -397,7 +396,7 @@ namespace WelreLia {
                             al2.SetWeeklyTimeMin(time_check.Substring(3, 2));
                             al2.SetWeeklyTimeAP(time_check.Substring(6, 2));
                             al2.SetWeeklyDate(date);
-                            string day = dt.ToString("ddd");
+                            string day = dt.ToString("ddd", System.Globalization.CultureInfo.InvariantCulture);
                             if (day == "Sun")
                                 al2.SetSunday(true);
                             else
@@ -469,7 +468,7 @@ namespace WelreLia {
                             al2.SetWeeklyTimeMin(time_check.Substring(3, 2));
                             al2.SetWeeklyTimeAP(time_check.Substring(6, 2));
                             al2.SetWeeklyDate(date);
-                            string day = dt.ToString("ddd");
+                            string day = dt.ToString("ddd", System.Globalization.CultureInfo.InvariantCulture);
                             if (day == "Sun")
                                 al2.SetSunday(true);
                             else

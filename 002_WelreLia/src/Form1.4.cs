@@ -22,9 +22,8 @@ namespace WelreLia
 			saveValues();		
             Background background = new Background();
 			Alarm alarm = new Alarm();
-			// The culture is fixed to en-US so that the "ddd" check below compares against English
-			// names ("Mon", "Tue", and so on). The format calls themselves use the current
-			// culture, so under another UI culture none of the weekday checks match.
+			// The "ddd" checks below format with en-US, so they compare English names ("Mon",
+			// "Tue", and so on) under any UI culture.
 			System.Globalization.DateTimeFormatInfo dtfi = (new System.Globalization.CultureInfo("en-US", false)).DateTimeFormat;
 			System.DateTime date1 = System.DateTime.Now;
 			System.DateTime date2 = date1.ToUniversalTime();
@@ -68,13 +67,13 @@ namespace WelreLia
 				alarm.SetWeeklyTimeAP(converted.ToString("tt"));
 				alarm.SetWeeklyDate(converted.ToString("dd MMM yyyy"));
 				// Only today's weekday is preselected for the weekly schedule.
-				if(converted.ToString("ddd")=="Mon") alarm.SetMonday(true);
-				if(converted.ToString("ddd")=="Tue") alarm.SetTuesday(true);
-				if(converted.ToString("ddd")=="Wed") alarm.SetWednesday(true);
-				if(converted.ToString("ddd")=="Thu") alarm.SetThursday(true);
-				if(converted.ToString("ddd")=="Fri") alarm.SetFriday(true);
-				if(converted.ToString("ddd")=="Sat") alarm.SetSaturday(true);
-				if(converted.ToString("ddd")=="Sun") alarm.SetSunday(true);
+				if(converted.ToString("ddd", dtfi)=="Mon") alarm.SetMonday(true);
+				if(converted.ToString("ddd", dtfi)=="Tue") alarm.SetTuesday(true);
+				if(converted.ToString("ddd", dtfi)=="Wed") alarm.SetWednesday(true);
+				if(converted.ToString("ddd", dtfi)=="Thu") alarm.SetThursday(true);
+				if(converted.ToString("ddd", dtfi)=="Fri") alarm.SetFriday(true);
+				if(converted.ToString("ddd", dtfi)=="Sat") alarm.SetSaturday(true);
+				if(converted.ToString("ddd", dtfi)=="Sun") alarm.SetSunday(true);
             
 				alarm.SetMonthlyTimeHr(converted.ToString("hh"));
 				alarm.SetMonthlyTimeMin(converted.ToString("mm"));
@@ -133,13 +132,13 @@ namespace WelreLia
                 alarm.SetWeeklyTimeMin(converted.ToString("mm"));
                 alarm.SetWeeklyTimeAP(converted.ToString("tt"));
                 alarm.SetWeeklyDate(converted.ToString("dd MMM yyyy"));
-                if (converted.ToString("ddd") == "Mon") alarm.SetMonday(true);
-                if (converted.ToString("ddd") == "Tue") alarm.SetTuesday(true);
-                if (converted.ToString("ddd") == "Wed") alarm.SetWednesday(true);
-                if (converted.ToString("ddd") == "Thu") alarm.SetThursday(true);
-                if (converted.ToString("ddd") == "Fri") alarm.SetFriday(true);
-                if (converted.ToString("ddd") == "Sat") alarm.SetSaturday(true);
-                if (converted.ToString("ddd") == "Sun") alarm.SetSunday(true);
+                if (converted.ToString("ddd", dtfi) == "Mon") alarm.SetMonday(true);
+                if (converted.ToString("ddd", dtfi) == "Tue") alarm.SetTuesday(true);
+                if (converted.ToString("ddd", dtfi) == "Wed") alarm.SetWednesday(true);
+                if (converted.ToString("ddd", dtfi) == "Thu") alarm.SetThursday(true);
+                if (converted.ToString("ddd", dtfi) == "Fri") alarm.SetFriday(true);
+                if (converted.ToString("ddd", dtfi) == "Sat") alarm.SetSaturday(true);
+                if (converted.ToString("ddd", dtfi) == "Sun") alarm.SetSunday(true);
 
                 alarm.SetMonthlyTimeHr(converted.ToString("hh"));
                 alarm.SetMonthlyTimeMin(converted.ToString("mm"));
@@ -441,9 +440,8 @@ namespace WelreLia
 						opacity=opacity*100;
 					}
 
-					// Parsing the double's text only works for whole numbers. 0.755 scales to
-					// about 75.5, and int.Parse rejects that with a FormatException.
-					ctrlClock1.tbarTransparency.Value = int.Parse(opacity.ToString());
+					// Rounded to whole percent, so 0.755 gives 76.
+					ctrlClock1.tbarTransparency.Value = (int)Math.Round(opacity);
 
 					if (panelMainClock.Controls.Count > 0)
 						panelMainClock.Controls.RemoveAt(0);

@@ -50,15 +50,15 @@ namespace WelreLia
         #region Dates Table Sort
 
         /// <summary>
-        /// Sorts string arrays by their third entry, case-insensitive and descending, because y is
-        /// compared against x; each item must be a String[] with at least three entries.
+        /// Sorts string arrays by the time in their third entry, descending, because y is compared
+        /// against x; each item must be a String[] with at least three entries.
         /// </summary>
         internal class ItemComparer : IComparer
         {
             public int Compare(Object x, Object y)
             {
                 // Swapping x and y here reverses the order; swap them back for an ascending sort.
-                return (new CaseInsensitiveComparer()).Compare(((String[])y)[2], ((String[])x)[2]);
+                return DateTime.ParseExact(((String[])y)[2], "yyyy/MM/dd hh:mm:ss tt", null).CompareTo(DateTime.ParseExact(((String[])x)[2], "yyyy/MM/dd hh:mm:ss tt", null));
             }
         }
 
