@@ -448,12 +448,13 @@ namespace AnalogClockControl
 			// Angle 0 points to 12 o'clock and grows clockwise, so x uses Sin and y subtracts Cos
 			// because screen y grows downward. The line starts fLength/9 behind the centre to give
 			// the hand a short tail.
-			e.Graphics.DrawLine(new Pen(color, fThickness), 
-				fCenterX - (float)((fLength/9)*System.Math.Sin(fRadians)),
-				fCenterY + (float)((fLength/9)*System.Math.Cos(fRadians)),
-				fCenterX + (float)(fLength*System.Math.Sin(fRadians)),
-				fCenterY - (float)(fLength*System.Math.Cos(fRadians))
-				);
+			using (Pen pen = new Pen(color, fThickness))
+				e.Graphics.DrawLine(pen, 
+					fCenterX - (float)((fLength/9)*System.Math.Sin(fRadians)),
+					fCenterY + (float)((fLength/9)*System.Math.Cos(fRadians)),
+					fCenterX + (float)(fLength*System.Math.Sin(fRadians)),
+					fCenterY - (float)(fLength*System.Math.Cos(fRadians))
+					);
 			}
 		private void DrawPolygon(float fThickness, float fLength, Color color, float fRadians, System.Windows.Forms.PaintEventArgs e)
 		{					
@@ -475,7 +476,8 @@ namespace AnalogClockControl
 			// Order A, D, B, C walks the outline in turn so the polygon fills as a diamond and not
 			// as crossed triangles.
 			PointF[] polyPoints = new PointF[]{pointA, pointD, pointB, pointC};
-			e.Graphics.FillPolygon(new SolidBrush(color), polyPoints);
+			using (SolidBrush brush = new SolidBrush(color))
+				e.Graphics.FillPolygon(brush, polyPoints);
 			}
 
         //**************************************************************************
@@ -494,7 +496,8 @@ namespace AnalogClockControl
             DrawPolygon(fHourThickness, fHourLength, hrColor, fOurHourRadians, e);
             DrawPolygon(fMinThickness, fMinLength, minColor, fOurMinRadians, e);
             DrawLine(fSecThickness, fSecLength, secColor, fOurSecRadians, e);
-            e.Graphics.FillEllipse(new SolidBrush(secColor), fCenterX - fCenterCircleRadius / 2, fCenterY - fCenterCircleRadius / 2, fCenterCircleRadius, fCenterCircleRadius);        
+            using (SolidBrush brush = new SolidBrush(secColor))
+                e.Graphics.FillEllipse(brush, fCenterX - fCenterCircleRadius / 2, fCenterY - fCenterCircleRadius / 2, fCenterCircleRadius, fCenterCircleRadius);        
 
         }
 
@@ -544,7 +547,8 @@ namespace AnalogClockControl
             DrawPolygon(fHourThickness, fHourLength, hrColor, fOurHourRadians, e);
             DrawPolygon(fMinThickness, fMinLength, minColor, fOurMinRadians, e);
             DrawLine(fSecThickness, fSecLength, secColor, fOurSecRadians, e);
-            e.Graphics.FillEllipse(new SolidBrush(secColor), fCenterX - fCenterCircleRadius / 2, fCenterY - fCenterCircleRadius / 2, fCenterCircleRadius, fCenterCircleRadius);        
+            using (SolidBrush brush = new SolidBrush(secColor))
+                e.Graphics.FillEllipse(brush, fCenterX - fCenterCircleRadius / 2, fCenterY - fCenterCircleRadius / 2, fCenterCircleRadius, fCenterCircleRadius);        
         }
 
         /// <summary>
@@ -774,9 +778,11 @@ namespace AnalogClockControl
 
             if (arrayOfImages.Count >0)
             {
-                // Shows image l, then advances and wraps to 0 after the last. An empty list leaves
-                // the current image in place.
+                // Shows image l in place of the one before, which is disposed, then advances and
+                // wraps to 0 after the last. An empty list leaves the current image in place.
+                Image previous = pictureBox1.Image;
                 pictureBox1.Image = Image.FromFile(arrayOfImages[l].ToString());
+                if (previous != null) previous.Dispose();
                 l++;
                 if (l == arrayOfImages.Count) l = 0;
             }
