@@ -49,7 +49,6 @@ namespace WelreLia
 		/// </summary>
 		Form2 frm2=new Form2();
 		private System.Collections.ArrayList reMainderCol=new System.Collections.ArrayList();
-		private TimeZoneInformation[] m_zones;
 
 
 
@@ -589,9 +588,6 @@ namespace WelreLia
 		{
 			if (cbAction.Text=="Show message")
 			{
-				m_zones = TimeZoneInformation.EnumZones();    
-				Array.Sort(m_zones, new TimeZoneComparer());
-
 				TimeZoneInformation tzi = TimeZoneInformation.CurrentTimeZone;
 				// The time shown is converted from UTC through the current zone; the clock's
 				// location list is left as the user set it.
@@ -599,8 +595,7 @@ namespace WelreLia
 				DateTime date = DateTime.Now;
 				DateTime date1 = date.ToUniversalTime();
 
-				TimeZoneInformation tzChangeLocation = tzi;
-				DateTime date2 = tzChangeLocation.FromUniversalTime(date1);
+				DateTime date2 = tzi.FromUniversalTime(date1);
 
 				string txt1=this.txtAlarm.Text;
 				string txt2=this.txtAction.Text;
