@@ -48,7 +48,7 @@ namespace WelreLia
 		/// This one window is reused across tests until the user closes it.
 		/// </summary>
 		Form2 frm2=new Form2();
-		private System.Collections.ArrayList reMainderCol=new System.Collections.ArrayList();
+		private System.Collections.ArrayList reminderCol=new System.Collections.ArrayList();
 
 
 
@@ -551,7 +551,7 @@ namespace WelreLia
 		/// Every entry must be a string[]. Each one becomes a single list row with one element per
 		/// column.
 		/// </summary>
-		private void FillRemainderCollection(ArrayList tempCollection)
+		private void FillReminderCollection(ArrayList tempCollection)
 		{
 			string[] par;
 			ListViewItem dataListItem;
@@ -616,17 +616,17 @@ namespace WelreLia
 				// tests.
 				if(frm2.IsDisposed)
 				{
-					reMainderCol.Clear();
+					reminderCol.Clear();
 					frm2 = new Form2();
 				}
-				reMainderCol.Add(strTemp);
-				reMainderCol.Sort(new ItemComparer());
-				if(reMainderCol.Count > 0)
+				reminderCol.Add(strTemp);
+				reminderCol.Sort(new ItemComparer());
+				if(reminderCol.Count > 0)
 				{
 					frm2.lstMessage.Items.Clear();
 					// A copy of the list is passed, so the rows are read from a snapshot of
-					// reMainderCol.
-					FillRemainderCollection((ArrayList) reMainderCol.Clone());
+					// reminderCol.
+					FillReminderCollection((ArrayList) reminderCol.Clone());
 				}
 				
 				frm2.Show();	

@@ -123,13 +123,13 @@ namespace WelreLia
 			string[] row = {when, alarmNode.Text + " " + al.GetTxtAction(), time.ToString("yyyy/MM/dd hh:mm:ss tt"), alarmNode.Parent.Parent.Text};
 			if (frm3.IsDisposed)
 			{
-				reMainderCol1.Clear();
+				reminderCol.Clear();
 				frm3 = new Form2();
 			}
-			reMainderCol1.Add(row);
-			reMainderCol1.Sort(new ItemComparer());
+			reminderCol.Add(row);
+			reminderCol.Sort(new ItemComparer());
 			frm3.lstMessage.Items.Clear();
-			FillRemainderCollection1(reMainderCol1);
+			FillReminderCollection(reminderCol);
 			frm3.Show();
 		}
 	}

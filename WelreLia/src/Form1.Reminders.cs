@@ -20,7 +20,7 @@ namespace WelreLia
 		/// Appends every entry in order to frm3.lstMessage without clearing it first, so calling
 		/// this twice lists each reminder twice.
 		/// </summary>
-		private void FillRemainderCollection1(ArrayList tempCollection)
+		private void FillReminderCollection(ArrayList tempCollection)
 		{
 
 			for (int intTempRec = 0; intTempRec < tempCollection.Count; intTempRec++)

@@ -94,12 +94,12 @@ namespace WelreLia
 				alarm.SetTxtAction(" ");
 				alarm.SetTxtNodeName("Alarm");
 
-				TreeNode newAlramClick = new TreeNode("Alarm");
-				int index = selectedNode.Nodes.Add(newAlramClick);
+				TreeNode newAlarmNode = new TreeNode("Alarm");
+				int index = selectedNode.Nodes.Add(newAlarmNode);
 				selectedNode.Nodes[index].Tag = alarm;
 				// Checked is set after the node is added, so the tree already holds it when any
 				// AfterCheck handler runs.
-				newAlramClick.Checked=true;
+				newAlarmNode.Checked=true;
 
 			}
 			// With an alarm selected, the new alarm becomes its sibling under the same Alarms
@@ -158,10 +158,10 @@ namespace WelreLia
                 alarm.SetTxtAction(" ");
                 alarm.SetTxtNodeName("Alarm");
 
-                TreeNode newAlramClick = new TreeNode("Alarm");
-                int index = parentNode.Nodes.Add(newAlramClick);
+                TreeNode newAlarmNode = new TreeNode("Alarm");
+                int index = parentNode.Nodes.Add(newAlarmNode);
                 parentNode.Nodes[index].Tag = alarm;
-                newAlramClick.Checked = true;
+                newAlarmNode.Checked = true;
 
 			}
 			// With a Background selected, the new one is added next to it in the parent

@@ -52,7 +52,7 @@ namespace WelreLia
 		/// </summary>
 		public TimeZoneInformation[] tzi = new TimeZoneInformation[500];
 		public Form2 frm3 = new Form2();
-		private ArrayList reMainderCol1 = new ArrayList();
+		private ArrayList reminderCol = new ArrayList();
 		/// <summary>
 		/// The path is built from the executable's folder, so settings are read and written beside
 		/// the program and need write access there.
