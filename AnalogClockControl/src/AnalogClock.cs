@@ -681,7 +681,7 @@ namespace AnalogClockControl
             GetTagIndex = this.Tag.ToString();
             // Tag must hold integer text, or Int32.Parse throws FormatException.
             int GT = Int32.Parse(this.Tag.ToString());
-            string hostname = Dns.GetHostName().ToString();
+            string hostname = Dns.GetHostName();
             // A section such as "host:clock2" keeps each clock on each machine separate in the
             // shared file.
             string cmb4 = hostname + ":" + "clock" + GT;

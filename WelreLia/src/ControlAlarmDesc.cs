@@ -610,7 +610,7 @@ namespace WelreLia
 				string part44=Form1.frmDefInstance.treeView1.SelectedNode.Parent.Parent.Text;
 				// A row has four columns: "Now", the description and action text joined by a
 				// space, the time, and the grandparent node's text.
-				string[] strTemp={part11.ToString(),part22.ToString(),part33.ToString(),part44.ToString()};
+				string[] strTemp={part11,part22,part33,part44};
 				// Once the user closes the message window, frm2 is disposed, so a new window is
 				// made and the old rows are dropped with it. Otherwise rows keep adding up across
 				// tests.
@@ -787,7 +787,7 @@ namespace WelreLia
 			
 				// Arguments are passed y before x, so rows sort descending on the time that the
 				// third column was formatted from.
-				return DateTime.ParseExact((string)strY.GetValue(2), "yyyy/MM/dd hh:mm:ss tt", null).CompareTo(DateTime.ParseExact((string)strX.GetValue(2), "yyyy/MM/dd hh:mm:ss tt", null));
+				return DateTime.ParseExact(strY[2], "yyyy/MM/dd hh:mm:ss tt", null).CompareTo(DateTime.ParseExact(strX[2], "yyyy/MM/dd hh:mm:ss tt", null));
 			}
 		}
 	}

@@ -94,7 +94,7 @@ namespace WelreLia
 
 		private string clockSection(int index)
 		{
-			return System.Net.Dns.GetHostName().ToString() + ":" + "clock" + (index + 1);
+			return System.Net.Dns.GetHostName() + ":" + "clock" + (index + 1);
 		}
 
 		private void cmPreferences_Click(object sender, System.EventArgs e)

@@ -107,37 +107,37 @@ namespace WelreLia
 			NC.SetStName(m_zoneInfo.Name);
 			NC.SetChkDayLight(true);
 			NC.SetChkDisplayOnClock(true);
-			NC.SetLabelName(this.ini1.IniReadValue("default:newclock","prefix").ToString());
-			NC.SetDate(this.ini1.IniReadValue("default:newclock","dateformat").ToString());
-			NC.SetTime(this.ini1.IniReadValue("default:newclock","timeformat").ToString());
-			NC.SetAction(this.ini1.IniReadValue("default:newclock","actionondoubleclick").ToString());
-			NC.SetUrl(this.ini1.IniReadValue("default:newclock","url").ToString());
-			NC.SetSkin(this.ini1.IniReadValue("default:newclock","skin").ToString());
-			NC.SetImage(this.ini1.IniReadValue("default:newclock","image").ToString());
-			NC.SetImagePath(this.ini1.IniReadValue("default:newclock","imagepath").ToString());
+			NC.SetLabelName(this.ini1.IniReadValue("default:newclock","prefix"));
+			NC.SetDate(this.ini1.IniReadValue("default:newclock","dateformat"));
+			NC.SetTime(this.ini1.IniReadValue("default:newclock","timeformat"));
+			NC.SetAction(this.ini1.IniReadValue("default:newclock","actionondoubleclick"));
+			NC.SetUrl(this.ini1.IniReadValue("default:newclock","url"));
+			NC.SetSkin(this.ini1.IniReadValue("default:newclock","skin"));
+			NC.SetImage(this.ini1.IniReadValue("default:newclock","image"));
+			NC.SetImagePath(this.ini1.IniReadValue("default:newclock","imagepath"));
 			// Int32.Parse and double.Parse throw on a missing or non-numeric ini value, so every
 			// numeric default key must be present. double.Parse follows the current culture's
 			// decimal separator.
 			NC.SetLocX(Int32.Parse(this.ini1.IniReadValue("default:newclock","location_x")));
 			NC.SetLocY(Int32.Parse(this.ini1.IniReadValue("default:newclock","location_y")));
-			NC.SetHR(this.ini1.IniReadValue("default:newclock","hourhandcolor").ToString());
-			NC.SetMIN(this.ini1.IniReadValue("default:newclock","minutehandcolor").ToString());
-			NC.SetSEC(this.ini1.IniReadValue("default:newclock","secondhandcolor").ToString());
+			NC.SetHR(this.ini1.IniReadValue("default:newclock","hourhandcolor"));
+			NC.SetMIN(this.ini1.IniReadValue("default:newclock","minutehandcolor"));
+			NC.SetSEC(this.ini1.IniReadValue("default:newclock","secondhandcolor"));
 			NC.SetOpacity(double.Parse(this.ini1.IniReadValue("default:newclock","opacity")));
 			NC.SetSizeX(Int32.Parse(this.ini1.IniReadValue("default:newclock","desk_size")));
 			NC.SetSizeY(Int32.Parse(this.ini1.IniReadValue("default:newclock","desk_size1")));
 			NC.SetFont(this.ini1.IniReadValue("default:newclock","fontsize"));
 
-			string Bst = this.ini1.IniReadValue("default:background","starttime").ToString();
-			b.SetStartTime(this.ini1.IniReadValue("default:background","starttime").ToString());
+			string Bst = this.ini1.IniReadValue("default:background","starttime");
+			b.SetStartTime(this.ini1.IniReadValue("default:background","starttime"));
 			// Start and end times are cut by fixed position, so the ini value must look like
 			// "09:00 AM": hour at 0-1, minute at 3-4, AM/PM at 6-7. A shorter string makes
 			// Substring throw.
 			b.SetStartTimeHr(Bst.Substring(0, 2));
 			b.SetStartTimeMin(Bst.Substring(3, 2));
 			b.SetStartTimeAP(Bst.Substring(6, 2));
-			string Bet = this.ini1.IniReadValue("default:background","endtime").ToString();
-			b.SetEndTime(this.ini1.IniReadValue("default:background","endtime").ToString());
+			string Bet = this.ini1.IniReadValue("default:background","endtime");
+			b.SetEndTime(this.ini1.IniReadValue("default:background","endtime"));
 			b.SetEndTimeHr(Bet.Substring(0, 2));
 			b.SetEndTimeMin(Bet.Substring(3, 2));
 			b.SetEndTimeAP(Bet.Substring(6, 2));
@@ -155,13 +155,13 @@ namespace WelreLia
 			
 			
 			
-			string Bst1 = this.ini1.IniReadValue("default:background1","starttime").ToString();
-			b1.SetStartTime(this.ini1.IniReadValue("default:background1","starttime").ToString());
+			string Bst1 = this.ini1.IniReadValue("default:background1","starttime");
+			b1.SetStartTime(this.ini1.IniReadValue("default:background1","starttime"));
 			b1.SetStartTimeHr(Bst1.Substring(0, 2));
 			b1.SetStartTimeMin(Bst1.Substring(3, 2));
 			b1.SetStartTimeAP(Bst1.Substring(6, 2));
-			string Bet1 = this.ini1.IniReadValue("default:background1","endtime").ToString();
-			b1.SetEndTime(this.ini1.IniReadValue("default:background1","endtime").ToString());
+			string Bet1 = this.ini1.IniReadValue("default:background1","endtime");
+			b1.SetEndTime(this.ini1.IniReadValue("default:background1","endtime"));
 			b1.SetEndTimeHr(Bet1.Substring(0, 2));
 			b1.SetEndTimeMin(Bet1.Substring(3, 2));
 			b1.SetEndTimeAP(Bet1.Substring(6, 2));

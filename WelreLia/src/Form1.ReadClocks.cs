@@ -28,7 +28,7 @@ namespace WelreLia {
                 // Clock sections are keyed by this machine's host name, so each computer sharing a
                 // settings file reads only its own clocks. For example, host "DESK01" and clock 2
                 // give the section "DESK01:clock2".
-                string clock = System.Net.Dns.GetHostName().ToString() + ":" + "clock";
+                string clock = System.Net.Dns.GetHostName() + ":" + "clock";
                 // Clock numbers in the file are 1-based, while tree indexes are 0-based. Clock j
                 // is always stored at treeView1.Nodes[j - 1].
                 j = i + 1;
@@ -57,12 +57,12 @@ namespace WelreLia {
                 else
                     nk.SetChkDisplayOnClock(false);
 
-                nk.SetLabelName(ini2.IniReadValue(clock, "prefix").ToString());
-                nk.SetDate(ini2.IniReadValue(clock, "dateformat").ToString());
-                nk.SetTime(ini2.IniReadValue(clock, "timeformat").ToString());
-                nk.SetAction(ini2.IniReadValue(clock, "actionondoubleclick").ToString());
-                nk.SetUrl(ini2.IniReadValue(clock, "url").ToString());
-                nk.SetSkin(ini2.IniReadValue(clock, "skin").ToString());
+                nk.SetLabelName(ini2.IniReadValue(clock, "prefix"));
+                nk.SetDate(ini2.IniReadValue(clock, "dateformat"));
+                nk.SetTime(ini2.IniReadValue(clock, "timeformat"));
+                nk.SetAction(ini2.IniReadValue(clock, "actionondoubleclick"));
+                nk.SetUrl(ini2.IniReadValue(clock, "url"));
+                nk.SetSkin(ini2.IniReadValue(clock, "skin"));
                 nk.SetImage(ini2.IniReadValue(clock, "image"));
                 nk.SetImagePath(ini2.IniReadValue(clock, "imagepath"));
                 // Position, size and opacity are parsed without a fallback, so an empty or
@@ -661,7 +661,7 @@ namespace WelreLia {
             // building.
             for (i = 0; i < y; i++)
             {
-                string clock = System.Net.Dns.GetHostName().ToString() + ":" + "clock";
+                string clock = System.Net.Dns.GetHostName() + ":" + "clock";
                 j = i + 1;
                 clock = clock + j;
 

@@ -15,7 +15,7 @@ namespace WelreLia
 		public void saveValues()
 		{
 			storeEditor(treeView1.SelectedNode);
-			string host = System.Net.Dns.GetHostName().ToString();
+			string host = System.Net.Dns.GetHostName();
 			ini2.IniWriteValue("NewClockCount", "count", treeView1.Nodes.Count.ToString());
 			for (int c = 0; c < treeView1.Nodes.Count; c++)
 			{

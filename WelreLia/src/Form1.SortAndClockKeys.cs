@@ -90,13 +90,13 @@ namespace WelreLia
                 int j1 = i + 1;
                 // The section name is "host:clockN", where N is the node's 1-based position in the
                 // tree, so reordering nodes moves a clock onto another section's settings.
-                n = System.Net.Dns.GetHostName().ToString() + ":" + "clock" + j1;
+                n = System.Net.Dns.GetHostName() + ":" + "clock" + j1;
                 {
                     // This code assumes currentClockCol[i] is the form for tree node i. Both lists
                     // must stay in the same order.
                     ClockNode nn1 = (ClockNode)treeView1.Nodes[i].Tag;
 
-                    NewClock n2 = (NewClock)(object)nn1;
+                    NewClock n2 = (NewClock)nn1;
 
                     if (n2.uid == j)
                     {
@@ -184,7 +184,7 @@ namespace WelreLia
                     {
                         // The tooltip is built from the stored prefix and zone, not from the live
                         // form.
-                        String n = System.Net.Dns.GetHostName().ToString() + ":" + "clock";
+                        String n = System.Net.Dns.GetHostName() + ":" + "clock";
                         uidx = i + 1;
                         n = n + uidx.ToString();
                         ((AnalogClock)currentClockCol[i]).toolTip1.SetToolTip(((AnalogClock)currentClockCol[i]).lblName, frmDefInstance.ini2.IniReadValue(n, "prefix") + "(" + frmDefInstance.ini2.IniReadValue(n, "zone") + ")");
@@ -206,7 +206,7 @@ namespace WelreLia
                 NewClock n2 = (NewClock)treeView1.Nodes[i].Tag;
                 if (n2.uid == j)
                 {
-                    String n = System.Net.Dns.GetHostName().ToString() + ":" + "clock";
+                    String n = System.Net.Dns.GetHostName() + ":" + "clock";
                     uidx = i + 1;
                     n = n + uidx.ToString();
                     n2.SetLocX(((AnalogClock)currentClockCol[i]).Location.X);
