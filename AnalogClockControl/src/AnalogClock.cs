@@ -76,7 +76,7 @@ namespace AnalogClockControl
 		/// <summary>
 		/// Index of the next image timer2 shows from arrayOfImages.
 		/// </summary>
-		private int l =0;
+		private int nextImage =0;
         private MenuItem menuItem4;
         public MenuItem cmOnTop;
         public Point mouse_offset;
@@ -680,11 +680,11 @@ namespace AnalogClockControl
         {            
             GetTagIndex = this.Tag.ToString();
             // Tag must hold integer text, or Int32.Parse throws FormatException.
-            int GT = Int32.Parse(this.Tag.ToString());
+            int uid = Int32.Parse(this.Tag.ToString());
             string hostname = Dns.GetHostName();
             // A section such as "host:clock2" keeps each clock on each machine separate in the
             // shared file.
-            string cmb4 = hostname + ":" + "clock" + GT;
+            string section = hostname + ":" + "clock" + uid;
 
             if (cmHideShow.Checked==true)
             {
@@ -692,14 +692,14 @@ namespace AnalogClockControl
                 cmHideShow.Checked=false;
                 // While the label is hidden, placing it is disabled.
                 cmLabelLocation.Enabled=false ;
-                ini2.IniWriteValue(cmb4, "showlabelonclock", "false");
+                ini2.IniWriteValue(section, "showlabelonclock", "false");
             }
             else
             {
                 lblName.Visible = true;
                 cmHideShow.Checked=true;
                 cmLabelLocation.Enabled=true ;
-                ini2.IniWriteValue(cmb4, "showlabelonclock", "true");
+                ini2.IniWriteValue(section, "showlabelonclock", "true");
             }        
         }
 
@@ -710,35 +710,20 @@ namespace AnalogClockControl
 
         private void cmTopRight_Click(object sender, System.EventArgs e)
         {
-            int wh = this.Size.Width;
-            int lh = lblName.Width;
             // The form has no border, so Size equals the client area. A 147-wide form and a
             // 78-wide label give x = 69.
-            int h = wh - lh;
-
-            lblName.Location = new Point(h, 0);
+            lblName.Location = new Point(this.Size.Width - lblName.Width, 0);
         }
 
         private void cmBottomLeft_Click(object sender, System.EventArgs e)
         {
-            int sh = this.Size.Height;
-            int lsh = lblName.Height;
-            int h = sh - lsh;
-
-            lblName.Location = new Point(0, h);
+            lblName.Location = new Point(0, this.Size.Height - lblName.Height);
         }
 
         private void cmBottomRight_Click(object sender, System.EventArgs e)
         {
-            int sh = this.Size.Height;
-            int lsh = lblName.Height;
-            int wh = this.Size.Width;
-            int lh = lblName.Width;
             // A 147 by 147 form and a 78 by 16 label give (69, 131).
-            int hh = sh - lsh;
-            int w = wh - lh;
-
-            lblName.Location = new Point(w, hh);
+            lblName.Location = new Point(this.Size.Width - lblName.Width, this.Size.Height - lblName.Height);
         }
 
         private void cmClose_Click(object sender, System.EventArgs e)
@@ -778,13 +763,13 @@ namespace AnalogClockControl
 
             if (arrayOfImages.Count >0)
             {
-                // Shows image l in place of the one before, which is disposed, then advances and
+                // Shows the next image in place of the one before, which is disposed, then advances and
                 // wraps to 0 after the last. An empty list leaves the current image in place.
                 Image previous = pictureBox1.Image;
-                pictureBox1.Image = Image.FromFile(arrayOfImages[l].ToString());
+                pictureBox1.Image = Image.FromFile(arrayOfImages[nextImage].ToString());
                 if (previous != null) previous.Dispose();
-                l++;
-                if (l == arrayOfImages.Count) l = 0;
+                nextImage++;
+                if (nextImage == arrayOfImages.Count) nextImage = 0;
             }
         }
 
