@@ -142,7 +142,7 @@ namespace WelreLia
             }
         }
 
-        private void dateFormat1()
+        private void tooltipDateFormat()
         {
             // Get a DateTimeFormatInfo for en-US culture
             System.Globalization.CultureInfo cul = new System.Globalization.CultureInfo("en-US", false);
@@ -155,29 +155,29 @@ namespace WelreLia
             // With "None", the tooltip shows only the time. Every other date choice is placed
             // before the time, separated by one space.
             if (ctrlClock1.cbDate.Text == "None")
-                ctrlBackgroundTooltip.lblTime.Text = dtLocal.ToString(s2);
+                ctrlBackgroundTooltip.lblTime.Text = dtLocal.ToString(timeFormat);
             if (ctrlClock1.cbDate.Text == "d.MM.yy")
-                ctrlBackgroundTooltip.lblTime.Text = dtLocal.ToString("d.MM.yy") + " " + dtLocal.ToString(s2);
+                ctrlBackgroundTooltip.lblTime.Text = dtLocal.ToString("d.MM.yy") + " " + dtLocal.ToString(timeFormat);
             if (ctrlClock1.cbDate.Text == "dd.MM.yyyy")
-                ctrlBackgroundTooltip.lblTime.Text = dtLocal.ToString("dd.MM.yyyy") + " " + dtLocal.ToString(s2);
+                ctrlBackgroundTooltip.lblTime.Text = dtLocal.ToString("dd.MM.yyyy") + " " + dtLocal.ToString(timeFormat);
             if (ctrlClock1.cbDate.Text == "yyyy/MM/dd")
-                ctrlBackgroundTooltip.lblTime.Text = dtLocal.ToString("yyyy/MM/dd") + " " + dtLocal.ToString(s2);
+                ctrlBackgroundTooltip.lblTime.Text = dtLocal.ToString("yyyy/MM/dd") + " " + dtLocal.ToString(timeFormat);
             if (ctrlClock1.cbDate.Text == "d MMM")
-                ctrlBackgroundTooltip.lblTime.Text = dtLocal.ToString("d MMM") + " " + dtLocal.ToString(s2);
+                ctrlBackgroundTooltip.lblTime.Text = dtLocal.ToString("d MMM") + " " + dtLocal.ToString(timeFormat);
             if (ctrlClock1.cbDate.Text == "MMM d")
-                ctrlBackgroundTooltip.lblTime.Text = dtLocal.ToString("MMM d") + " " + dtLocal.ToString(s2);
+                ctrlBackgroundTooltip.lblTime.Text = dtLocal.ToString("MMM d") + " " + dtLocal.ToString(timeFormat);
             if (ctrlClock1.cbDate.Text == "ddd")
-                ctrlBackgroundTooltip.lblTime.Text = dtLocal.ToString("ddd") + " " + dtLocal.ToString(s2);
+                ctrlBackgroundTooltip.lblTime.Text = dtLocal.ToString("ddd") + " " + dtLocal.ToString(timeFormat);
             if (ctrlClock1.cbDate.Text == "ddd d")
-                ctrlBackgroundTooltip.lblTime.Text = dtLocal.ToString("ddd d") + " " + dtLocal.ToString(s2);
+                ctrlBackgroundTooltip.lblTime.Text = dtLocal.ToString("ddd d") + " " + dtLocal.ToString(timeFormat);
             if (ctrlClock1.cbDate.Text == "ddd d MMM")
-                ctrlBackgroundTooltip.lblTime.Text = dtLocal.ToString("ddd d MMM") + " " + dtLocal.ToString(s2);
+                ctrlBackgroundTooltip.lblTime.Text = dtLocal.ToString("ddd d MMM") + " " + dtLocal.ToString(timeFormat);
             if (ctrlClock1.cbDate.Text == "ddd MMM d")
-                ctrlBackgroundTooltip.lblTime.Text = dtLocal.ToString("ddd MMM d") + " " + dtLocal.ToString(s2);
+                ctrlBackgroundTooltip.lblTime.Text = dtLocal.ToString("ddd MMM d") + " " + dtLocal.ToString(timeFormat);
             if (ctrlClock1.cbDate.Text == "dddd")
-                ctrlBackgroundTooltip.lblTime.Text = dtLocal.ToString("dddd") + " " + dtLocal.ToString(s2);
+                ctrlBackgroundTooltip.lblTime.Text = dtLocal.ToString("dddd") + " " + dtLocal.ToString(timeFormat);
             if (ctrlClock1.cbDate.Text == "dddd M/dd/yy")
-                ctrlBackgroundTooltip.lblTime.Text = dtLocal.ToString("dddd M/dd/yy") + " " + dtLocal.ToString(s2);
+                ctrlBackgroundTooltip.lblTime.Text = dtLocal.ToString("dddd M/dd/yy") + " " + dtLocal.ToString(timeFormat);
         }
         public void ShowTranslatedTime()
         {
@@ -197,81 +197,81 @@ namespace WelreLia
                     // literal. At 14:05 this gives "2:05 PM"; "HH:mm" at 9:05 gives "09:05", while
                     // "%H:mm" gives "9:05".
                     ctrlClock1.lblTime.Text = dtLocal.ToString("%h:mm tt");
-                    // s2 must be set before dateFormat1 runs, because dateFormat1 appends the time
-                    // using s2. If these two lines were swapped, the tooltip would show the
-                    // previous format.
-                    s2 = "%h:mm tt";
-                    dateFormat1();
+                    // timeFormat must be set before tooltipDateFormat runs, because that appends
+                    // the time using timeFormat. If these two lines were swapped, the tooltip would
+                    // show the previous format.
+                    timeFormat = "%h:mm tt";
+                    tooltipDateFormat();
                 }
                 if (ctrlClock1.cbTime.Text == "12 hours")
                 {
                     ctrlClock1.lblTime.Text = dtLocal.ToString("%h:mm tt");
-                    s2 = "%h:mm tt";
-                    dateFormat1();
+                    timeFormat = "%h:mm tt";
+                    tooltipDateFormat();
                 }
                 if (ctrlClock1.cbTime.Text == "24 hours")
                 {
                     ctrlClock1.lblTime.Text = dtLocal.ToString("%H:mm");
-                    s2 = "%H:mm";
-                    dateFormat1();
+                    timeFormat = "%H:mm";
+                    tooltipDateFormat();
                 }
                 if (ctrlClock1.cbTime.Text == "HH:mm:ss")
                 {
                     ctrlClock1.lblTime.Text = dtLocal.ToString("HH:mm:ss");
-                    s2 = "HH:mm:ss";
-                    dateFormat1();
+                    timeFormat = "HH:mm:ss";
+                    tooltipDateFormat();
                 }
                 if (ctrlClock1.cbTime.Text == "hh:mm:ss tt")
                 {
                     ctrlClock1.lblTime.Text = dtLocal.ToString("hh:mm:ss tt");
-                    s2 = "hh:mm:ss tt";
-                    dateFormat1();
+                    timeFormat = "hh:mm:ss tt";
+                    tooltipDateFormat();
                 }
                 if (ctrlClock1.cbTime.Text == "hh:mm tt")
                 {
                     ctrlClock1.lblTime.Text = dtLocal.ToString("hh:mm tt");
-                    s2 = "hh:mm tt";
-                    dateFormat1();
+                    timeFormat = "hh:mm tt";
+                    tooltipDateFormat();
                 }
                 if (ctrlClock1.cbTime.Text == "h:mm tt")
                 {
                     ctrlClock1.lblTime.Text = dtLocal.ToString("%h:mm tt");
-                    s2 = "%h:mm tt";
-                    dateFormat1();
+                    timeFormat = "%h:mm tt";
+                    tooltipDateFormat();
                 }
                 if (ctrlClock1.cbTime.Text == "h:mm t")
                 {
                     // "%t" keeps only the first letter of the AM/PM designator, so 14:05 becomes
                     // "2:05 P".
                     ctrlClock1.lblTime.Text = dtLocal.ToString("%h:mm %t");
-                    s2 = "%h:mm %t";
-                    dateFormat1();
+                    timeFormat = "%h:mm %t";
+                    tooltipDateFormat();
                 }
 
                 if (ctrlClock1.cbTime.Text == "HH:mm")
                 {
                     ctrlClock1.lblTime.Text = dtLocal.ToString("HH:mm");
-                    s2 = "HH:mm";
-                    dateFormat1();
+                    timeFormat = "HH:mm";
+                    tooltipDateFormat();
                 }
 
                 if (ctrlClock1.cbTime.Text == "H:mm")
                 {
                     ctrlClock1.lblTime.Text = dtLocal.ToString("%H:mm");
-                    s2 = "%H:mm";
-                    dateFormat1();
+                    timeFormat = "%H:mm";
+                    tooltipDateFormat();
                 }
                 if (ctrlClock1.cbTime.Text == "hh tt")
                 {
                     ctrlClock1.lblTime.Text = dtLocal.ToString("hh tt");
-                    s2 = "hh tt";
-                    dateFormat1();
+                    timeFormat = "hh tt";
+                    tooltipDateFormat();
                 }
                 if (ctrlClock1.cbTime.Text == "HH")
                 {
                     ctrlClock1.lblTime.Text = dtLocal.ToString("HH");
-                    s2 = "HH";
-                    dateFormat1();
+                    timeFormat = "HH";
+                    tooltipDateFormat();
                 }
                 // This runs after the time branches and fills the date label separately. If cbTime
                 // matches none of the branches, the tooltip keeps its last text, but the date

@@ -242,8 +242,7 @@ namespace WelreLia
 			this.ctrlClock1.cbSkin.Text = NC.GetSkin();
 			// Opacity is stored as a fraction and shown as a percentage, e.g. 0.85 becomes 85 on
 			// the trackbar. A value outside the trackbar range throws.
-			double a4 = NC.GetOpacity() * 100;
-			this.ctrlClock1.tbarTransparency.Value =  (int)Math.Round(a4);
+			this.ctrlClock1.tbarTransparency.Value =  (int)Math.Round(NC.GetOpacity() * 100);
 
 			ctrlBackgroundTooltip.cbStartTimeHr.Text = b.GetStartTimeHr();
 			ctrlBackgroundTooltip.cbStartTimeMin.Text = b.GetStartTimeMin();
@@ -261,23 +260,23 @@ namespace WelreLia
 			ctrlBackgroundTooltip.chkOpenCloseSaturday.Checked = b.GetChkSaturday();
 
 			ctrlBackgroundTooltip.trackBar1.Value = b.GetTransparency();
-			string a2 = b.GetColor();
+			string color = b.GetColor();
 			// The colour is stored as "r,g,b", e.g. "0,128,255". The middle part runs from just
 			// after the first comma to the last comma. A value without two commas makes the
 			// slicing or parsing fail.
-			int fr1 = a2.IndexOf(",");
-			int lr1 = a2.LastIndexOf(",");
+			int first = color.IndexOf(",");
+			int last = color.LastIndexOf(",");
 
-			string fconvert1=(a2.Substring(0, fr1));
-			string mconvert1=(a2.Substring((fr1-0+1), lr1-  fr1-1));
-			string lconvert1=(a2.Substring(lr1+1));
+			string red=(color.Substring(0, first));
+			string green=(color.Substring((first+1), last-  first-1));
+			string blue=(color.Substring(last+1));
 
 			// The alpha comes from the profile transparency, so it has to be between 0 and 255 or
 			// FromArgb throws.
 			ctrlBackgroundTooltip.lblName.BackColor = System.Drawing.Color.FromArgb(b.GetTransparency(),
-							Int32.Parse (fconvert1), Int32.Parse (mconvert1), Int32.Parse (lconvert1));
+							Int32.Parse (red), Int32.Parse (green), Int32.Parse (blue));
 			ctrlBackgroundTooltip.lblTime.BackColor = System.Drawing.Color.FromArgb(b.GetTransparency(),
-							Int32.Parse (fconvert1), Int32.Parse (mconvert1), Int32.Parse (lconvert1));														
+							Int32.Parse (red), Int32.Parse (green), Int32.Parse (blue));														
 			ctrlBackgroundTooltip.lblName.Text = NC.GetLabelName();
 
 			// The editor ends up showing the second profile's times, days and trackbar value,
@@ -299,18 +298,18 @@ namespace WelreLia
 
 			ctrlBackgroundTooltip.trackBar1.Value = b1.GetTransparency();
 			// The label colours follow the second profile too.
-			string a3 = b1.GetColor();
-			int fr = a3.IndexOf(",");
-			int lr = a3.LastIndexOf(",");
+			string color1 = b1.GetColor();
+			int first1 = color1.IndexOf(",");
+			int last1 = color1.LastIndexOf(",");
 
-			string fconvert=(a3.Substring(0, fr));
-			string mconvert=(a3.Substring((fr-0+1), lr-  fr-1));
-			string lconvert=(a3.Substring(lr+1));
+			string red1=(color1.Substring(0, first1));
+			string green1=(color1.Substring((first1+1), last1-  first1-1));
+			string blue1=(color1.Substring(last1+1));
 
 			ctrlBackgroundTooltip.lblName.BackColor = System.Drawing.Color.FromArgb(b1.GetTransparency(),
-							Int32.Parse (fconvert), Int32.Parse (mconvert), Int32.Parse (lconvert));
+							Int32.Parse (red1), Int32.Parse (green1), Int32.Parse (blue1));
 			ctrlBackgroundTooltip.lblTime.BackColor = System.Drawing.Color.FromArgb(b1.GetTransparency(),
-							Int32.Parse (fconvert), Int32.Parse (mconvert), Int32.Parse (lconvert));														
+							Int32.Parse (red1), Int32.Parse (green1), Int32.Parse (blue1));														
 		}
 	}
 	#endregion 	Form1 

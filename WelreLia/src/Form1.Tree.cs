@@ -173,20 +173,20 @@ namespace WelreLia
 				//Set Defaults
 				background.SetStartTime(ini1.IniReadValue("default:background", "starttime"));
 
-				string test = ini1.IniReadValue("default:background", "starttime");
+				string startTime = ini1.IniReadValue("default:background", "starttime");
 				// Assumes the ini "starttime" value is laid out as "hh?mm?tt", with hours at 0-1,
 				// minutes at 3-4 and AM/PM at 6-7, so "09:00 AM" yields "09", "00" and "AM". A
 				// value shorter than 8 characters throws ArgumentOutOfRangeException.
-				background.SetStartTimeHr(test.Substring(0,2));  //StartTimeHr
-				background.SetStartTimeMin(test.Substring(3,2)); //StartTimeMin
-				background.SetStartTimeAP(test.Substring(6,2));  //StartTimeAP
+				background.SetStartTimeHr(startTime.Substring(0,2));  //StartTimeHr
+				background.SetStartTimeMin(startTime.Substring(3,2)); //StartTimeMin
+				background.SetStartTimeAP(startTime.Substring(6,2));  //StartTimeAP
 
-				string test1 = ini1.IniReadValue("default:background", "endtime");
+				string endTime = ini1.IniReadValue("default:background", "endtime");
 				background.SetEndTime(ini1.IniReadValue("default:background", "endtime"));
 				// Same fixed layout as the start time: "05:30 PM" splits into "05", "30" and "PM".
-				background.SetEndTimeHr(test1.Substring(0,2));   //EndTimeHr
-				background.SetEndTimeMin(test1.Substring(3,2));  //EndTimeMin
-				background.SetEndTimeAP(test1.Substring(6,2));   //EndTimeAP
+				background.SetEndTimeHr(endTime.Substring(0,2));   //EndTimeHr
+				background.SetEndTimeMin(endTime.Substring(3,2));  //EndTimeMin
+				background.SetEndTimeAP(endTime.Substring(6,2));   //EndTimeAP
 
 				// New background periods cover Monday to Friday by default.
 				background.SetChkSunday(false);
@@ -224,16 +224,16 @@ namespace WelreLia
 				//Set Defaults
 				background.SetStartTime(ini1.IniReadValue("default:background", "starttime"));
 
-				string test = ini1.IniReadValue("default:background", "starttime");
-				background.SetStartTimeHr(test.Substring(0,2));  //StartTimeHr
-				background.SetStartTimeMin(test.Substring(3,2)); //StartTimeMin
-				background.SetStartTimeAP(test.Substring(6,2));  //StartTimeAP
+				string startTime = ini1.IniReadValue("default:background", "starttime");
+				background.SetStartTimeHr(startTime.Substring(0,2));  //StartTimeHr
+				background.SetStartTimeMin(startTime.Substring(3,2)); //StartTimeMin
+				background.SetStartTimeAP(startTime.Substring(6,2));  //StartTimeAP
 
 				background.SetEndTime(ini1.IniReadValue("default:background", "endtime"));
-				string test1 = ini1.IniReadValue("default:background", "endtime");
-				background.SetEndTimeHr(test1.Substring(0,2));   //EndTimeHr
-				background.SetEndTimeMin(test1.Substring(3,2));  //EndTimeMin
-				background.SetEndTimeAP(test1.Substring(6,2));   //EndTimeAP
+				string endTime = ini1.IniReadValue("default:background", "endtime");
+				background.SetEndTimeHr(endTime.Substring(0,2));   //EndTimeHr
+				background.SetEndTimeMin(endTime.Substring(3,2));  //EndTimeMin
+				background.SetEndTimeAP(endTime.Substring(6,2));   //EndTimeAP
 
 				background.SetChkSunday(false);
 				background.SetChkMonday(true);

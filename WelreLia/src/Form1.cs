@@ -103,7 +103,7 @@ namespace WelreLia
 		public System.Windows.Forms.Label lblDate;
 		public System.Windows.Forms.Timer time;
 		public string TreeSelctedValue;
-		private string s2;
+		private string timeFormat;
 		private int currentSel;
 		private int currentSel1;
 		private int currentSel2;
