@@ -209,7 +209,7 @@ namespace WelreLia
 
 		private void txtLabel_TextChanged(object sender, System.EventArgs e)
 		{
-			// The clock node is named by its label, as add1 names it.
+			// The clock node is named by its label, as addSavedClocks names it.
 			Form1.frmDefInstance.treeView1.SelectedNode.Text = txtLabel.Text;
 			Form1.frmDefInstance.btnApply.Enabled = true;
 		}

@@ -62,10 +62,10 @@ namespace WelreLia
                             data.Remove();
                             nodeAt.Parent.Nodes.Insert(index, data);
                         }
-                // The target is expanded so the moved node stays visible. enableTrueFalse then
+                // The target is expanded so the moved node stays visible. enableTreeButtons then
                 // refreshes the state that depends on the tree.
                 nodeAt.Expand();
-                enableTrueFalse();
+                enableTreeButtons();
             }
         }
         private void treeView1_DragEnter(object sender, DragEventArgs e)

@@ -49,19 +49,19 @@ namespace WelreLia
                 if (File.Exists(Application.StartupPath + @"\Default2.ini"))
                     File.Delete(Application.StartupPath + @"\Default2.ini");
 				add();
-				// The next start reads the clocks back from Default2.ini through add1.
+				// The next start reads the clocks back from Default2.ini through addSavedClocks.
 				saveValues();
 				this.cbClocks.Items.Add("New Clock");
 				tkRegValue = (string)subkeyTK.GetValue("TKRef");
 				// The value read on the previous line is overwritten straight away; only writing
-				// "Enable" matters, so that later loads take the add1 path.
+				// "Enable" matters, so that later loads take the addSavedClocks path.
 				tkRegValue="Enable";
 				subkeyTK.SetValue("TKRef", tkRegValue);
 				ff = false ;
 			}
 			else 
 			{
-				add1();
+				addSavedClocks();
 
 			}
 			subkeyTK.Close();

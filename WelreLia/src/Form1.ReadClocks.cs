@@ -17,7 +17,7 @@ namespace WelreLia {
         /// empty on entry, or the indexes will point at the wrong clocks. The count must be at
         /// least 1, because the last line selects Nodes[0].
         /// </summary>
-        public void add1() {
+        public void addSavedClocks() {
             // The count is parsed with int.Parse, so a missing or non-numeric value throws before
             // any clock is built.
             string x = ini2.IniReadValue("NewClockCount", "count");
@@ -677,7 +677,7 @@ namespace WelreLia {
         /// <summary>
         /// Sets the move and remove buttons for the selected node. SelectedNode must not be null.
         /// </summary>
-        private void enableTrueFalse()
+        private void enableTreeButtons()
         {
             // Removing is disabled only when a lone top-level clock is selected. This method never
             // turns btnRemove back on, so re-enabling it must happen elsewhere.

@@ -9,8 +9,8 @@ namespace WelreLia
 	{
 		/// <summary>
 		/// Writes what the editor shows into the selected node's object, then the whole tree to
-		/// Default2.ini in the layout add1 reads back. The counts decide what add1 reads, so a
-		/// removed item does not return.
+		/// Default2.ini in the layout addSavedClocks reads back. The counts decide what
+		/// addSavedClocks reads, so a removed item does not return.
 		/// </summary>
 		public void saveValues()
 		{
@@ -76,7 +76,7 @@ namespace WelreLia
 					ini2.IniWriteValue(alarm, "alarm_action", al.GetAction());
 					ini2.IniWriteValue(alarm, "alarm_text", al.GetTxtAction());
 					ini2.IniWriteValue(alarm, "reminder", flagText(al.GetReminder()));
-					// onetime, daily, weekly, monthly or yearly, as add1 reads them.
+					// onetime, daily, weekly, monthly or yearly, as addSavedClocks reads them.
 					ini2.IniWriteValue(alarm, "alarm_type", al.m_alaramSetting.ToString().ToLowerInvariant());
 					ini2.IniWriteValue(alarm, "time", alarmTime(al));
 					ini2.IniWriteValue(alarm, "date", date);
@@ -134,7 +134,7 @@ namespace WelreLia
 		}
 
 		/// <summary>
-		/// Flags are stored as the lowercase text add1 compares with.
+		/// Flags are stored as the lowercase text addSavedClocks compares with.
 		/// </summary>
 		private static string flagText(bool flag)
 		{
@@ -144,7 +144,7 @@ namespace WelreLia
 		/// <summary>
 		/// Copies the editor's values into the object of the node it shows (a clock, an alarm or a
 		/// background); the other nodes have no editor. Dates are taken from the pickers' values,
-		/// in the "dd MMM yyyy" layout add1 parses.
+		/// in the "dd MMM yyyy" layout addSavedClocks parses.
 		/// </summary>
 		private void storeEditor(TreeNode node)
 		{
@@ -168,8 +168,8 @@ namespace WelreLia
 			else if (master.nodeType == NodeType.Alarm)
 			{
 				Alarm al = (Alarm)master;
-				// An alarm has one date, as add1 reads it: the picker of its own kind gives it to
-				// every kind.
+				// An alarm has one date, as addSavedClocks reads it: the picker of its own kind
+				// gives it to every kind.
 				DateTimePicker[] pickers = {ctrlOneTime.dtpOneTime, ctrlDaily.dtpDaily, ctrlWeekly.dtpWeekly, ctrlMonthly.dtpMonthlyDate, ctrlYearly.dtpYearlyDate};
 				DateTime day = pickers[(int)al.m_alaramSetting].Value;
 				string date = day.ToString("dd MMM yyyy", CultureInfo.InvariantCulture);

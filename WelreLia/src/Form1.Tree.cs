@@ -300,13 +300,13 @@ namespace WelreLia
 					}
 					if (nodeChecked >=1)
 					{
-						enableTrueFalse();
+						enableTreeButtons();
 						return;
 					}
 					else
 					{
 						treeView1.SelectedNode.Checked = true;
-						enableTrueFalse();
+						enableTreeButtons();
 
 						// Remove stays enabled only for a root with siblings, or for a node
 						// without children whose parent is not a root.
@@ -326,7 +326,7 @@ namespace WelreLia
 					btnRemove.Enabled = false;
 
 				btnApply.Enabled = true;
-				enableTrueFalse();
+				enableTreeButtons();
 			}
 		}
 
@@ -387,8 +387,9 @@ namespace WelreLia
 		private void treeView1_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
 		{
 			TreeNode selectedNode = treeView1.SelectedNode;
-			// currentSel, currentSel1 and currentSel2 record the last selected clock, background
-			// and alarm indices, presumably so that later saves know which node to write back to.
+			// currentSel, currentBackgroundSel and currentAlarmSel record the last selected clock,
+			// background and alarm indices, presumably so that later saves know which node to
+			// write back to.
 			currentSel = treeView1.SelectedNode.Index;
 			ClockNode master;
 			master = (ClockNode)selectedNode.Tag;
@@ -401,7 +402,7 @@ namespace WelreLia
 				else
 					btnRemove.Enabled = true;
 
-				enableTrueFalse();
+				enableTreeButtons();
 
 				if (master.nodeType == NodeType.Alarms)
 				{
@@ -459,7 +460,7 @@ namespace WelreLia
 				}
 				else if (master.nodeType == NodeType.Alarm)
 				{
-					currentSel2 = selectedNode.Index;
+					currentAlarmSel = selectedNode.Index;
 					Alarm newAlarm = (Alarm)master;
 
 					ctrlOneTime.cbOnetimeTimeHr.Text= newAlarm.GetOneTimeTimeHr();
@@ -538,7 +539,7 @@ namespace WelreLia
 				}
 				else if (master.nodeType == NodeType.Background)
 				{
-					currentSel1 = selectedNode.Index;
+					currentBackgroundSel = selectedNode.Index;
 					Background bk = (Background)master;
 
 					ctrlBackgroundTooltip.cbStartTimeHr.Text = bk.GetStartTimeHr();

@@ -105,8 +105,8 @@ namespace WelreLia
 		public string TreeSelctedValue;
 		private string timeFormat;
 		private int currentSel;
-		private int currentSel1;
-		private int currentSel2;
+		private int currentBackgroundSel;
+		private int currentAlarmSel;
 		private System.Windows.Forms.ToolTip toolTip1;
 		private System.Windows.Forms.NotifyIcon notifyIcon1;
 		public System.Windows.Forms.ContextMenu cmNotify;
