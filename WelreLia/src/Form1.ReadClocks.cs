@@ -20,11 +20,10 @@ namespace WelreLia {
         public void addSavedClocks() {
             // The count is parsed with int.Parse, so a missing or non-numeric value throws before
             // any clock is built.
-            string x = ini2.IniReadValue("NewClockCount", "count");
-            int y = int.Parse(x);
-            int final_x = 0;
+            int count = int.Parse(ini2.IniReadValue("NewClockCount", "count"));
+            int number = 0;
 
-            for (i = 0; i < y; i++) {
+            for (i = 0; i < count; i++) {
                 // Clock sections are keyed by this machine's host name, so each computer sharing a
                 // settings file reads only its own clocks. For example, host "DESK01" and clock 2
                 // give the section "DESK01:clock2".
@@ -132,11 +131,11 @@ namespace WelreLia {
                 {
                     for (int k = 0; k < alarm_count; k++)
                     {
-                        final_x = k+1;
+                        number = k+1;
                         // Alarm sections nest under the clock section and are 1-based. For
                         // example, "DESK01:clock2:alarm3".
                         string alarm = clock + ":" + "alarm";
-                        alarm = alarm + final_x.ToString();
+                        alarm = alarm + number.ToString();
                         Alarm al2 = new Alarm();
                         al2.SetTxtNodeName(ini2.IniReadValue(alarm, "alarm_prefix"));
                         al2.SetReminderTime(ini2.IniReadValue(alarm, "reminder_time"));
@@ -530,13 +529,13 @@ namespace WelreLia {
                 //Background                        
                 if (background_count > 0)
                 {
-                    for (int k_1 = 0; k_1 < background_count; k_1++)
+                    for (int k = 0; k < background_count; k++)
                     {
-                        final_x = k_1+1;
+                        number = k+1;
                         // Background sections use the plural "backgrounds" plus a 1-based number.
                         // For example, "DESK01:clock2:backgrounds1".
                         string background = clock + ":" + "backgrounds";
-                        background = background + final_x.ToString();
+                        background = background + number.ToString();
                         Background bg1 = new Background();
                         bg1.SetLabelName(ini2.IniReadValue(background, "background_prefix"));
                         // The start and end times use the same fixed "hh:mm AP" layout as alarm
@@ -659,7 +658,7 @@ namespace WelreLia {
             // The clocks' enable flags are applied in a second pass, after every clock, alarm and
             // background node exists. This replaces the provisional Checked = true set while
             // building.
-            for (i = 0; i < y; i++)
+            for (i = 0; i < count; i++)
             {
                 string clock = System.Net.Dns.GetHostName() + ":" + "clock";
                 j = i + 1;
