@@ -85,7 +85,7 @@ namespace WelreLia
         /// <summary>
         /// Read and written through GetMonthlyDay and SetMonthlyDay.
         /// </summary>
-        private string m_monthylDay;
+        private string m_monthlyDay;
         private string m_monthlyMonth;
         private string m_monthlyYear;
         private string m_yearlyTime;
@@ -156,8 +156,8 @@ namespace WelreLia
   	public string GetMonthlyTimeAP(){return m_monthlyTimeAP;}
 	public void SetMonthlyTimeAP(string name){m_monthlyTimeAP=name;}
   
-  	public string GetMonthlyDay(){return m_monthylDay;}
-    public void SetMonthlyDay(string name){m_monthylDay=name;}
+  	public string GetMonthlyDay(){return m_monthlyDay;}
+    public void SetMonthlyDay(string name){m_monthlyDay=name;}
     public string GetMonthlyMonth(){return m_monthlyMonth;}
     public void SetMonthlyMonth(string name){m_monthlyMonth=name;}
     public string GetMonthlyDate(){return m_monthlyDate;}

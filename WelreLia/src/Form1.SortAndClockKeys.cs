@@ -94,9 +94,7 @@ namespace WelreLia
                 {
                     // This code assumes currentClockCol[i] is the form for tree node i. Both lists
                     // must stay in the same order.
-                    ClockNode nn1 = (ClockNode)treeView1.Nodes[i].Tag;
-
-                    NewClock n2 = (NewClock)nn1;
+                    NewClock n2 = (NewClock)treeView1.Nodes[i].Tag;
 
                     if (n2.uid == j)
                     {
@@ -133,7 +131,7 @@ namespace WelreLia
                             n2.SetFont(((AnalogClock)currentClockCol[i]).lblName.Font.Size.ToString());
                             ini2.IniWriteValue(n, "desk_size", n2.GetSizeX().ToString());
                             ini2.IniWriteValue(n, "desk_size1", n2.GetSizeY().ToString());
-                            ini2.IniWriteValue(n, "fontsize", n2.GetFont().ToString());
+                            ini2.IniWriteValue(n, "fontsize", n2.GetFont());
 
                         }
                         // "Next" is Page Down. Shrinking stops once the label is 20 pixels tall or
@@ -161,7 +159,7 @@ namespace WelreLia
                             n2.SetFont(((AnalogClock)currentClockCol[i]).lblName.Font.Size.ToString());
                             ini2.IniWriteValue(n, "desk_size", n2.GetSizeX().ToString());
                             ini2.IniWriteValue(n, "desk_size1", n2.GetSizeY().ToString());
-                            ini2.IniWriteValue(n, "fontsize", n2.GetFont().ToString());
+                            ini2.IniWriteValue(n, "fontsize", n2.GetFont());
 
                         }
                     }
