@@ -763,8 +763,9 @@ namespace AnalogClockControl
 
             if (arrayOfImages.Count >0)
             {
-                // Shows the next image in place of the one before, which is disposed, then advances and
-                // wraps to 0 after the last. An empty list leaves the current image in place.
+                // Shows the next image in place of the one before, which is disposed, then
+                // advances and wraps to 0 after the last. An empty list leaves the current image
+                // in place.
                 Image previous = pictureBox1.Image;
                 pictureBox1.Image = Image.FromFile(arrayOfImages[nextImage].ToString());
                 if (previous != null) previous.Dispose();
